@@ -1,0 +1,37 @@
+using System.Runtime.InteropServices;
+using UnityEngine;
+
+public class N3DSInputListener : MonoSingleton<N3DSInputListener>
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public struct N3DSTouch
+    {
+        public UnityEngine.Vector2 position
+        {
+            set
+            {
+            }
+        }
+
+        public TouchPhase phase
+        {
+            set
+            {
+            }
+        }
+
+        public int tapCount
+        {
+            set
+            {
+            }
+        }
+
+        public int fingerId
+        {
+            set
+            {
+            }
+        }
+    }
+}

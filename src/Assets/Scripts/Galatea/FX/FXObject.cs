@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EffectConfiguration {
+	public string m_effectPoolName;
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class SpritesheetHandler : MonoBehaviour {
+	List<SpritesheetAnimation> m_animations;
+
+	public void ChangeSpriteAnimation (SpritesheetAnimation ToThis) {
+		StopAllAnimations();
+		ToThis.SetAsCurrentAnimation();
+	}
+
+	private void StopAllAnimations()
+	{
+		for (int i = 0; i < m_animations.Count; i++) {
+			m_animations[i].ResetAnimation();
+			m_animations[i].gameObject.SetActive(false);
+		}
+	}
+}

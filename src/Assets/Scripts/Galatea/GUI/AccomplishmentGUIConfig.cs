@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AccomplishmentGUIConfig : MonoBehaviour {
+	public int m_achievementIndex;
+}

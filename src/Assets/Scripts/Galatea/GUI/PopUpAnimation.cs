@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class PopUpAnimation : MonoBehaviour
+{
+	void OnEnable ()
+	{
+	}
+
+	void OnDisable()
+	{
+		
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HardcodedHudData : ScriptableObject
+{
+	public Material mat;
+	public int[] tris;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ICollectible
+{
+    void OnCollected(GameObject collector);
+}

@@ -1,0 +1,4 @@
+public interface INotificationSubscriber
+{
+    void GetNotification(object eNotificationType, object data);
+}

@@ -1,0 +1,6 @@
+public interface IPoolable
+{
+    void OnPoolCreate();
+    void OnPoolRelease();
+    void SetPool(ObjectPool pool);
+}

@@ -1,0 +1,4 @@
+interface ISingletonMonoBehaviour
+{
+    bool isSingletonObject { get; }
+}

@@ -1,0 +1,11 @@
+public enum GPBState
+{
+    WAITING,
+    STOMP_LEFT,
+    STOMP_RIGHT,
+    CHASE,
+    SHOOTING,
+    SHOOTINGLEFT,
+    SPAWNING_MINIBOTS,
+    DEATH
+}

@@ -1,0 +1,9 @@
+public enum RueCompareCriteria
+{
+    GreaterThan,
+    LessThan,
+    EqualOrGreaterThan,
+    EqualOrLessThan,
+    Equal,
+    NotEqual
+}

@@ -1,0 +1,25 @@
+public enum RueEase
+{
+    Linear,
+    InSine,
+    OutSine,
+    InOutSine,
+    InCubic,
+    OutCubic,
+    InOutCubic,
+    InElastic,
+    OutElastic,
+    InOutElastic,
+    InBack,
+    OutBack,
+    InOutBack,
+    InBounce,
+    OutBounce,
+    InOutBounce,
+    InSingleBounce,
+    OutSingleBounce,
+    InExaggeration,
+    OutExaggeration,
+    InWiggle,
+    OutWiggle
+}

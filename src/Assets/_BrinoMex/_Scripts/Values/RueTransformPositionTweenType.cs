@@ -1,0 +1,6 @@
+public enum RueTransformPositionTweenType
+{
+    ABSOLUTE_POSITION,
+    ABSOLUTE_POSITION_TWO_POINTS,
+    ABSOLUTE_POSITION_MULTI_POINTS
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StateComponent : MonoBehaviour 
+{
+    public CharState m_currentState;
+}
