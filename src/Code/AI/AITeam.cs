@@ -27,7 +27,7 @@ public class AITeam : Restorable
 	[SerializeField]
 	private bool m_usesLastEnemyPosition;
 
-	private List<AIBehavior> m_members;
+	public List<AIBehavior> m_members = new List<AIBehavior>();
 
 	private bool m_canSeePlayer;
 

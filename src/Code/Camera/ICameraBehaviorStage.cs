@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public abstract class ICameraBehaviorStage : MonoBehaviour
+public abstract partial class ICameraBehaviorStage : MonoBehaviour
 {
 	private bool m_isOverride = false;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [RequireComponent(typeof(CharacterController))]
-public class BipedLocomotion : Locomotion
+public partial class BipedLocomotion : Locomotion
 {
 	private const float				c_safePointDeltaTime = 1f;
 	private const int				c_maxConsecutiveJumps = 2;

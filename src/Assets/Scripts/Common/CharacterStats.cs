@@ -13,7 +13,7 @@ public class CharacterStatConstraint
 	private List<EPlayerType>				m_affectedPlayers;
 }
 
-public class CharacterStats : Restorable
+public partial class CharacterStats : Restorable
 {
 	[SerializeField]
 	protected CharacterStat[] m_stats;
@@ -82,6 +82,7 @@ public class CharacterStats : Restorable
 	
 	public void UpdateAmount(ECharacterStatType statType, float increment)
 	{
+		UpdateAmount(statType, increment, null, DamageSource.Normal);
 	}
 	
 	public void SetToMax(ECharacterStatType statType)

@@ -1,3 +1,4 @@
+using GPBState = GPBBaseState;
 using UnityEngine;
 
 public class GPBState_Waiting : GPBBaseState {
@@ -307,6 +308,7 @@ public class GPBState_Waiting : GPBBaseState {
 		ElapsedTime += Time.deltaTime;
 		if(ElapsedTime >= ToWait)
 		{
+			m_owner.SetCurrentState(NextState);
 			NextState.InitState();
 			ElapsedTime = 0.0f;
             TimeCount = 0;

@@ -103,6 +103,11 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	protected virtual void Awake()
 	{
+		m_transform = transform;
+		m_characterStats = GetComponent<CharacterStats>();
+		m_currentState = new MemberState();
+		if (m_navAgent == null)
+			m_navAgent = GetComponent<NavMeshAgent>();
 	}
 
 	public virtual void ControllerUpdate()
@@ -151,6 +156,7 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	public void SetPool(ObjectPool pool)
 	{
+		m_pool = pool;
 	}
 
 	protected virtual void DoOnDefeated(DamageRecordsGroup Group)
@@ -171,6 +177,10 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	public void CalculatePath(Vector3 destination)
 	{
+		m_path = new NavMeshPath();
+		m_pathIndex = 0;
+		if (m_navAgent != null)
+			m_navAgent.CalculatePath(destination, m_path);
 	}
 
 	protected void DoOnHitEffects()

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Character_Info;
 
-public class Player : InspectedMonoBehaviour, INotificationSubscriber
+public partial class Player : InspectedMonoBehaviour, INotificationSubscriber
 {
 	[System.Serializable]
 	public class PlayerModeBonuses
@@ -314,6 +314,8 @@ public class Player : InspectedMonoBehaviour, INotificationSubscriber
 
 	public void OnCharacterStatUpdated (ECharacterStatType statType, float newStatAmount)
 	{
+		float maxAmount = GetComponent<CharacterStats>().GetStat( statType ).m_maxAmount;
+		WorldEvents.Raise( statType == ECharacterStatType.Health ? WorldEvents.OnStatChange : WorldEvents.OnEnergyChange, new object[] { m_playerSlot, newStatAmount, maxAmount } );
 	}
 
 	public void OnHit ()

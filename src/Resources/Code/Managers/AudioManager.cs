@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class AudioManager
+public partial class AudioManager
 {
 	private const string sAudioControllersPath = "Assets/08_Audio/AudioControllers/";
 	private const string sMainAudioControllerName = "AC_Main_Menu";

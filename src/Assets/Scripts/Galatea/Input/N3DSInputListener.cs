@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class N3DSInputListener : MonoSingleton<N3DSInputListener> {
+public partial class N3DSInputListener : MonoSingleton<N3DSInputListener> {
 	void Start() {
 	}
 

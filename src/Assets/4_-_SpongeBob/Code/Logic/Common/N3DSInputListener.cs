@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using UnityEngine;
 
-public class N3DSInputListener : MonoSingleton<N3DSInputListener>
+public partial class N3DSInputListener : MonoSingleton<N3DSInputListener>
 {
     [StructLayout(LayoutKind.Sequential)]
     public struct N3DSTouch

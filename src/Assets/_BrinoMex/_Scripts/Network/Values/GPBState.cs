@@ -1,3 +1,5 @@
+namespace Network
+{
 public enum GPBState
 {
     WAITING,
@@ -8,4 +10,5 @@ public enum GPBState
     SHOOTINGLEFT,
     SPAWNING_MINIBOTS,
     DEATH
+}
 }

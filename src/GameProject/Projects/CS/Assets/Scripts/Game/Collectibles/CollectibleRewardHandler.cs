@@ -52,7 +52,8 @@ public class CollectibleRewardHandler : MonoBehaviour
     static void GetAmountForCoinType(CollectibleRules.CoinConfiguration coinRuleInfo, int totalRemainingCoins, 
         bool isLastCoinType, out ObjectPool pool, out int amount)
     {
-        
+        pool = null;
+        amount = 0;
     }
 
     // ---------------------------------------------------

@@ -91,6 +91,12 @@ public partial class WeaponMelee : Weapon
 
     private void ProcessTargetDamage(GameObject target)
     {
+        CharacterStats stats = target.GetComponent<CharacterStats>();
+        if (stats == null || m_lastAttackIndex < 0 || m_lastAttackIndex >= m_attackStepsList.Length || m_targetsHit.Contains(target))
+            return;
+
+        m_targetsHit.Add(target);
+        stats.UpdateAmount(ECharacterStatType.Health, -m_attackStepsList[m_lastAttackIndex].m_damage);
     }
 
     // ---------------------------------------------------

@@ -1,0 +1,9 @@
+// Builds the scene in code, as its prefabs hold it.
+using UnityEngine;
+
+public static class FrontEndScene
+{
+	public static void Build()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public enum ECutScenes
+{
+	cs_prologue
+}

@@ -1,0 +1,4 @@
+// The damage records handed to OnDefeated.
+public class DamageRecordsGroup
+{
+}

@@ -1,0 +1,5 @@
+public enum ECharacterStatConstraintType
+{
+	OnlyAffectedBy,
+	NotAffectedBy
+}

@@ -1,0 +1,5 @@
+public enum ECharacterStatType
+{
+	Health,
+	Energy
+}

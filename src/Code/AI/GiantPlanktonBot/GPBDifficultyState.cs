@@ -1,0 +1,7 @@
+public enum GPBDifficultyState
+{
+	STATE_EASY,
+	STATE_MED,
+	STATE_HARD,
+	STATE_DEATH
+}

@@ -1,0 +1,5 @@
+public enum EPlayerMode
+{
+	Human,
+	SuperHero
+}

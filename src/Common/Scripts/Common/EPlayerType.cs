@@ -1,0 +1,1 @@
+public enum EPlayerType { Jupiter, Galatea, Unknown, Max }

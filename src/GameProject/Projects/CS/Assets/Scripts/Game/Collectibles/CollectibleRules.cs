@@ -1,0 +1,7 @@
+public class CollectibleRules
+{
+	[System.Serializable]
+	public class CoinConfiguration
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public enum EWeaponMeleeType
+{
+	Melee_Slam
+}

@@ -1,0 +1,7 @@
+public enum EBossState
+{
+	Idle,
+	Attack,
+	Stunned,
+	Defeated
+}

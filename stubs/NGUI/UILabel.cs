@@ -1,0 +1,5 @@
+// Stands in for NGUI: UILabel (the text shown).
+public class UILabel : UIWidget
+{
+	public string text = "";
+}

@@ -1,0 +1,13 @@
+// Stands in for Unity's engine API: Debug (the log goes to standard error).
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message) { Console.Error.WriteLine(message); }
+		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
+		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+	}
+}
