@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static class FrontEndScene
 {
-	public static void Build()
+	public static void Create()
 	{
 	}
 }

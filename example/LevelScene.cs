@@ -5,8 +5,12 @@ using UnityEngine;
 
 public static class LevelScene
 {
-	public static void Build()
+	// The player: health and energy stats, a collider, and a ranged weapon equipped.
+	public static Player s_player;
+
+	public static void Create()
 	{
+		BuildPlayer();
 		BuildHud();
 		BuildCombat();
 		BuildEffects();
@@ -18,6 +22,25 @@ public static class LevelScene
 		foreach( string line in HudStatus() ) yield return line;
 		foreach( string line in CombatStatus() ) yield return line;
 		foreach( string line in EffectsStatus() ) yield return line;
+	}
+
+	static void BuildPlayer()
+	{
+		GameObject player = Build.Child( null, "Player" );
+		player.SetActive( false );
+		player.tag = Constants.TagNames.PLAYER;
+		player.AddComponent<BoxCollider>();
+		CharacterStats stats = player.AddComponent<CharacterStats>();
+		Build.Set( stats, "m_stats", new CharacterStat[] {
+			new CharacterStat { m_type = ECharacterStatType.Health, m_amount = 100f, m_maxAmount = 100f },
+			new CharacterStat { m_type = ECharacterStatType.Energy, m_amount = 0f, m_maxAmount = 100f } } );
+		s_player = player.AddComponent<Player>();
+		WeaponRanged weapon = Build.Child( player, "RangedWeapon" ).AddComponent<WeaponRanged>();
+		weapon.Owner = player;
+		Build.Set( s_player, "m_rangedWeaponEquipped", weapon );
+		player.SetActive( true );
+		weapon.ResetAmmo();
+		weapon.OnEquipped();
 	}
 
 	// ---- HUD and achievement banner ----

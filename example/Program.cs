@@ -20,11 +20,11 @@ public static class Program
 		Engine.Reset();
 		if( scene == "frontend" )
 		{
-			FrontEndScene.Build();
+			FrontEndScene.Create();
 		}
 		else if( scene == "level" )
 		{
-			LevelScene.Build();
+			LevelScene.Create();
 		}
 		else
 		{
