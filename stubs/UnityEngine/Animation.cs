@@ -31,9 +31,6 @@ namespace UnityEngine
 		public float length { get { return clip.length; } }
 
 		internal bool playing { get { return m_startTime >= 0f && Time.time - m_startTime < clip.length; } }
-
-		// Seconds played (0 when stopped).
-		public float time { get { return m_startTime >= 0f ? Time.time - m_startTime : 0f; } }
 	}
 
 	public class Animation : Behaviour
@@ -61,8 +58,6 @@ namespace UnityEngine
 				m_states.Remove(old);
 			m_states.Add(new AnimationState(clip, newName));
 		}
-
-		public int GetClipCount() { return m_states.Count; }
 
 		public bool isPlaying
 		{

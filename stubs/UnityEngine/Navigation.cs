@@ -11,14 +11,6 @@ namespace UnityEngine
 
 	public class NavMeshAgent : Behaviour
 	{
-		public Vector3 destination;
-
-		public bool SetDestination(Vector3 target)
-		{
-			destination = target;
-			return true;
-		}
-
 		public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
 		{
 			path.m_corners = new Vector3[] { transform.position, targetPosition };

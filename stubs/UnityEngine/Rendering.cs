@@ -37,7 +37,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { }
 	}
 
 	public class Material : Object
@@ -77,14 +76,12 @@ namespace UnityEngine
 		Vector3[] m_vertices = new Vector3[0];
 		Vector2[] m_uv = new Vector2[0];
 		Color32[] m_colors32 = new Color32[0];
-		int[] m_triangles = new int[0];
 		internal MeshFilter m_instanceOf;
 
 		// As in Unity the arrays are copies: changes show once assigned back.
 		public Vector3[] vertices { get { return (Vector3[])m_vertices.Clone(); } set { m_vertices = (Vector3[])value.Clone(); } }
 		public Vector2[] uv { get { return (Vector2[])m_uv.Clone(); } set { m_uv = (Vector2[])value.Clone(); } }
 		public Color32[] colors32 { get { return (Color32[])m_colors32.Clone(); } set { m_colors32 = (Color32[])value.Clone(); } }
-		public int[] triangles { get { return (int[])m_triangles.Clone(); } set { m_triangles = (int[])value.Clone(); } }
 
 		public Bounds bounds { get { return Bounds.Around(m_vertices); } }
 
@@ -95,7 +92,6 @@ namespace UnityEngine
 			copy.m_vertices = m_vertices;
 			copy.m_uv = m_uv;
 			copy.m_colors32 = m_colors32;
-			copy.m_triangles = m_triangles;
 			return copy;
 		}
 	}
