@@ -28,7 +28,7 @@ public class MainMenuManager : UIScreen
 			HideButtons();
 			GalateaSceneManager.Instance.ShowUIScreen( "CharacterSelection" );
 			m_areButtonsReady = false;
-			StartCoroutine( GalateaUtils.ExecuteAfterFrames( 28, () => {
+			GalateaSceneManager.Instance.StartCoroutine( GalateaUtils.ExecuteAfterFrames( 28, () => {
 				m_areButtonsReady = true;
 			} ) );
 		}

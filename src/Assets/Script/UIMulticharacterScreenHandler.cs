@@ -16,6 +16,7 @@ public class UIMulticharacterScreenHandler : MonoBehaviour
 	private InputListener[] m_slotListeners;
 	private bool[] m_slotReady;
 	private bool m_selectionDone;
+	private int m_shownFrame;
 
 	void OnEnable()
 	{
@@ -26,11 +27,13 @@ public class UIMulticharacterScreenHandler : MonoBehaviour
 			m_slotListeners[ slot ] = new InputListener( slot );
 		}
 		m_selectionDone = false;
+		m_shownFrame = Time.frameCount;
 	}
 
 	void Update()
 	{
-		if( m_selectionDone )
+		// the press that showed the screen is not one of its own
+		if( m_selectionDone || Time.frameCount == m_shownFrame )
 		{
 			return;
 		}

@@ -126,6 +126,7 @@ public class LevelSelectionManager : UIScreen
 			currentLevel.m_enabled = PlayerProperties.Instance.GetLevelConfig( currentLevel.m_levelNumber ).m_enabled;
 			if( currentLevel.m_levelNumber == newLevel )
 			{
+				if( m_maxAvailableLevel == 0 ) m_maxAvailableLevel = newLevel;
 				m_levelPicture.spriteName = currentLevelConfig.m_hardwareLevelName;
 				if( newLevel >= 5 && newLevel <= 9 )
 				{

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using Galatea.Input;
 
 // Base of the menu screens: the players' input, the fade texture and the selection of the screen's buttons.
@@ -51,7 +52,9 @@ public class UIScreen : MonoBehaviour
 		return m_lastActiveButton;
 	}
 
-	// Leaves the screen: remembers the button used in it, and hides it once its fade time is over.
+	// Leaves the screen for the ones just shown beside it: remembers the button used in it; once the fade time is over
+	// it is hidden and the screens shown beside it (its siblings active at the call, the camera aside: the caller hides
+	// the others meanwhile) are shown. It comes back once they are all closed (as GoBackToOptions / GoBackToExtras do).
 	protected void FadeInOutAnimation( GameObject screen, float time )
 	{
 		m_lastActiveButton = null;
@@ -69,13 +72,30 @@ public class UIScreen : MonoBehaviour
 				}
 			}
 		}
-		StartCoroutine( HideAfter( screen, time ) );
+		List<GameObject> shown = new List<GameObject>();
+		foreach( Transform sibling in screen.transform.parent )
+		{
+			if( sibling != screen.transform && sibling.gameObject.activeSelf && sibling.name.Contains( "Camera" ) == false )
+			{
+				shown.Add( sibling.gameObject );
+			}
+		}
+		StartCoroutine( FadeInOut( screen, shown, time ) );
 	}
 
-	private IEnumerator HideAfter( GameObject screen, float time )
+	private IEnumerator FadeInOut( GameObject screen, List<GameObject> shown, float time )
 	{
 		yield return new WaitForSeconds( time );
 		screen.SetActive( false );
+		foreach( GameObject other in shown )
+		{
+			other.SetActive( true );
+		}
+		while( shown.Exists( delegate( GameObject other ) { return other.activeSelf; } ) )
+		{
+			yield return null;
+		}
+		screen.SetActive( true );
 	}
 
 	// No button of the screen stays selected once it is left.
