@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
-public class SpritesheetAnimation : MonoBehaviour {
+public partial class SpritesheetAnimation : MonoBehaviour {
 
 	[Serializable]
 	private class AnimationCell {
@@ -48,6 +48,8 @@ public class SpritesheetAnimation : MonoBehaviour {
 	public void SetAsCurrentAnimation() 
 	{
 		ResetAnimation();
+		gameObject.SetActive( true );
+		Play();
 	}
 
 	void OnEnable() 

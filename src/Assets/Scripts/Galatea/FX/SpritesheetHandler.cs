@@ -4,6 +4,12 @@ using System.Collections.Generic;
 public class SpritesheetHandler : MonoBehaviour {
 	List<SpritesheetAnimation> m_animations;
 
+	// the animations it switches between: the SpritesheetAnimations under it
+	void Awake()
+	{
+		m_animations = new List<SpritesheetAnimation>( GetComponentsInChildren<SpritesheetAnimation>( true ) );
+	}
+
 	public void ChangeSpriteAnimation (SpritesheetAnimation ToThis) {
 		StopAllAnimations();
 		ToThis.SetAsCurrentAnimation();
