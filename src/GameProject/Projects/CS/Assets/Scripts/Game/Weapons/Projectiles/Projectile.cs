@@ -154,7 +154,9 @@ public class Projectile : MonoBehaviour
     // ---------------------------------------------------
     private void OnTriggerEnter(Collider other)
     {
-        
+        CharacterStats stats = other.GetComponent<CharacterStats>();
+        if (stats != null)
+            stats.UpdateAmount(ECharacterStatType.Health, -m_damage, gameObject, DamageSource.Normal);
     }
 
     // ---------------------------------------------------
