@@ -424,24 +424,13 @@ public static class LevelScene
 		config.m_effectPools.Add( new EffectPool { PoolName = "SplashPool", Type = EFXType.SPRITESHEET, Prefab = splash, PoolSize = 2 } );
 		Build.Child( effects, "FXManager", typeof( FXManager ) );
 
-		// The pickup's two looping animations over the 4 cells of a 2x2 sheet, 0.25 s each (the inspector's list
-		// of the private AnimationCell).
+		// The pickup's two looping animations over the 4 cells of a 2x2 sheet.
 		GameObject pickup = Build.Child( effects, "Pickup", typeof( SpritesheetHandler ) );
-		System.Type cellType = typeof( SpritesheetAnimation ).GetNestedType( "AnimationCell", System.Reflection.BindingFlags.NonPublic );
 		SpritesheetAnimation spin = null;
 		foreach( string name in new string[] { "PickupSpin", "PickupShine" } )
 		{
-			System.Collections.IList cells = (System.Collections.IList)System.Activator.CreateInstance( typeof( List<> ).MakeGenericType( cellType ) );
-			for( int i = 0; i < 4; ++i )
-			{
-				object cell = System.Activator.CreateInstance( cellType );
-				cellType.GetField( "XCoord" ).SetValue( cell, ( i % 2 ) * 0.5f );
-				cellType.GetField( "YCoord" ).SetValue( cell, 0.5f - ( i / 2 ) * 0.5f );
-				cellType.GetField( "FrameTotalTime" ).SetValue( cell, 0.25f );
-				cells.Add( cell );
-			}
 			SpritesheetAnimation animation = model( pickup, name ).AddComponent<SpritesheetAnimation>();
-			Build.Set( animation, "m_animationFrames", cells );
+			Build.Set( animation, "m_animationFrames", SheetCells() );
 			Build.Set( animation, "m_doesLoop", true );
 			if( spin == null )
 			{
@@ -498,6 +487,23 @@ public static class LevelScene
 		WorldEvents.Raise( WorldEvents.OnToggleShadows );
 		floatFX.PlayFX( enemy.GetComponent<MeshRenderer>(), enemy.GetComponent<MeshFilter>(), 3f );
 		iTween.MoveBy( platform, new Vector3( 0f, -3f, 0f ), 1f );
+	}
+
+	// The 4 cells of a 2x2 sheet, 0.25 s each: (0, .5) (.5, .5) (0, 0) (.5, 0) (the inspector's list of
+	// SpritesheetAnimation's private AnimationCell).
+	public static System.Collections.IList SheetCells()
+	{
+		System.Type cellType = typeof( SpritesheetAnimation ).GetNestedType( "AnimationCell", System.Reflection.BindingFlags.NonPublic );
+		System.Collections.IList cells = (System.Collections.IList)System.Activator.CreateInstance( typeof( List<> ).MakeGenericType( cellType ) );
+		for( int i = 0; i < 4; ++i )
+		{
+			object cell = System.Activator.CreateInstance( cellType );
+			cellType.GetField( "XCoord" ).SetValue( cell, ( i % 2 ) * 0.5f );
+			cellType.GetField( "YCoord" ).SetValue( cell, 0.5f - ( i / 2 ) * 0.5f );
+			cellType.GetField( "FrameTotalTime" ).SetValue( cell, 0.25f );
+			cells.Add( cell );
+		}
+		return cells;
 	}
 
 	// Each pool's effects, the sprite sheets' texture offsets, the shadow decal, the materials, the platform's place.

@@ -1,8 +1,5 @@
 // Jobs 16-20: the effect pool, sprite-sheet and texture animation, the blob shadow, the damage glow and float-away,
 // the destructible platform's restore; then their rules.
-using System.Collections;
-using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -45,20 +42,10 @@ public class EffectsTests
 	// An animation over the 4 cells of a 2x2 sheet, 0.25 s each: (0, .5) (.5, .5) (0, 0) (.5, 0).
 	static SpritesheetAnimation Animation( GameObject parent, string name, bool loop )
 	{
-		System.Type cellType = typeof( SpritesheetAnimation ).GetNestedType( "AnimationCell", BindingFlags.NonPublic );
-		IList cells = (IList)System.Activator.CreateInstance( typeof( List<> ).MakeGenericType( cellType ) );
-		for( int i = 0; i < 4; ++i )
-		{
-			object cell = System.Activator.CreateInstance( cellType );
-			cellType.GetField( "XCoord" ).SetValue( cell, ( i % 2 ) * 0.5f );
-			cellType.GetField( "YCoord" ).SetValue( cell, 0.5f - ( i / 2 ) * 0.5f );
-			cellType.GetField( "FrameTotalTime" ).SetValue( cell, 0.25f );
-			cells.Add( cell );
-		}
 		GameObject go = Model( parent, name );
 		go.SetActive( false );
 		SpritesheetAnimation animation = go.AddComponent<SpritesheetAnimation>();
-		Build.Set( animation, "m_animationFrames", cells );
+		Build.Set( animation, "m_animationFrames", LevelScene.SheetCells() );
 		Build.Set( animation, "m_doesLoop", loop );
 		go.SetActive( true );
 		return animation;
