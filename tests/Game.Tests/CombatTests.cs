@@ -15,19 +15,10 @@ public class CombatTests
 		return target.GetType().GetField( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ).GetValue( target );
 	}
 
-	static void SetField( object target, string name, object value )
-	{
-		for( System.Type t = target.GetType(); t != null; t = t.BaseType )
-		{
-			FieldInfo info = t.GetField( name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
-			if( info != null ) { info.SetValue( target, value ); return; }
-		}
-	}
-
 	static CharacterStats Stats( GameObject go, float health )
 	{
 		CharacterStats stats = go.AddComponent<CharacterStats>();
-		SetField( stats, "m_stats", new CharacterStat[] { new CharacterStat { m_type = ECharacterStatType.Health, m_amount = health, m_maxAmount = health } } );
+		Build.Set( stats, "m_stats", new CharacterStat[] { new CharacterStat { m_type = ECharacterStatType.Health, m_amount = health, m_maxAmount = health } } );
 		return stats;
 	}
 
@@ -128,7 +119,7 @@ public class CombatTests
 		GameObject weaponObject = new GameObject( "Weapon" );
 		weaponObject.SetActive( false );
 		WeaponMelee weapon = weaponObject.AddComponent<WeaponMelee>();
-		SetField( weapon, "m_attackStepsList", new MeleeAttackStep[] { new MeleeAttackStep { m_damage = 10f }, new MeleeAttackStep { m_damage = 20f } } );
+		Build.Set( weapon, "m_attackStepsList", new MeleeAttackStep[] { new MeleeAttackStep { m_damage = 10f }, new MeleeAttackStep { m_damage = 20f } } );
 		weaponObject.SetActive( true );
 		GameObject detector = new GameObject( "HitDetector" );
 		detector.AddComponent<MeleeHitDetection>().Owner = weapon;
@@ -161,7 +152,7 @@ public class CombatTests
 		weaponObject.transform.parent = player.transform;
 		WeaponRanged weapon = weaponObject.AddComponent<WeaponRanged>();
 		weapon.Owner = player.gameObject;
-		SetField( player, "m_rangedWeaponEquipped", weapon );
+		Build.Set( player, "m_rangedWeaponEquipped", weapon );
 
 		weapon.OnEquipped();
 		Engine.Run( 1f, 0.01f );
@@ -270,7 +261,7 @@ public class CombatTests
 		go.SetActive( false );
 		WeaponMelee weapon = go.AddComponent<WeaponMelee>();
 		MeleeAttackStep[] steps = { new MeleeAttackStep { m_damage = 10f }, new MeleeAttackStep { m_damage = 20f } };
-		SetField( weapon, "m_attackStepsList", steps );
+		Build.Set( weapon, "m_attackStepsList", steps );
 		go.SetActive( true );
 
 		weapon.SetUnblockedAttackSteps( 5 );

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -142,7 +141,7 @@ public class HudTests
 
 		GameObject playerObj = new GameObject( "Player" );
 		playerObj.SetActive( false );
-		Set( playerObj.AddComponent<CharacterStats>(), "m_stats", new CharacterStat[] {
+		Build.Set( playerObj.AddComponent<CharacterStats>(), "m_stats", new CharacterStat[] {
 			new CharacterStat { m_type = ECharacterStatType.Health, m_amount = 100f, m_maxAmount = 100f },
 			new CharacterStat { m_type = ECharacterStatType.Energy, m_amount = 0f, m_maxAmount = 100f } } );
 		m_player = playerObj.AddComponent<Player>();
@@ -150,7 +149,7 @@ public class HudTests
 		if( armed )
 		{
 			weapon.Owner = playerObj;
-			Set( m_player, "m_rangedWeaponEquipped", weapon );
+			Build.Set( m_player, "m_rangedWeaponEquipped", weapon );
 		}
 		playerObj.SetActive( true );
 		if( armed )
@@ -194,24 +193,24 @@ public class HudTests
 			}
 			hudObjs[ slot ].SetActive( false );
 		}
-		Set( m_hud, "m_playersSelectObj", selectObjs );
-		Set( m_hud, "m_playersSelectCharacterSprite", selects );
-		Set( m_hud, "m_playersHUDObj", hudObjs );
-		Set( m_hud, "m_playersCharacterSprite", characters );
-		Set( m_hud, "m_playersHealthBar", healths );
-		Set( m_hud, "m_playersEnergyBar", energies );
-		Set( m_hud, "m_playersCoins", coins );
-		Set( m_hud, "m_playersAmmo", ammos );
-		Set( m_hud, "m_playersSuperpower", superpowers );
+		Build.Set( m_hud, "m_playersSelectObj", selectObjs );
+		Build.Set( m_hud, "m_playersSelectCharacterSprite", selects );
+		Build.Set( m_hud, "m_playersHUDObj", hudObjs );
+		Build.Set( m_hud, "m_playersCharacterSprite", characters );
+		Build.Set( m_hud, "m_playersHealthBar", healths );
+		Build.Set( m_hud, "m_playersEnergyBar", energies );
+		Build.Set( m_hud, "m_playersCoins", coins );
+		Build.Set( m_hud, "m_playersAmmo", ammos );
+		Build.Set( m_hud, "m_playersSuperpower", superpowers );
 
 		GameObject timer = Child( root, "PuzzleTimer" );
 		timer.AddComponent<UILabel>();
 		timer.SetActive( false );
-		Set( m_hud, "m_puzzleTimerObject", timer );
+		Build.Set( m_hud, "m_puzzleTimerObject", timer );
 		GameObject achievement = Child( root, "AchievementMessage" );
 		achievement.SetActive( false );
-		Set( m_hud, "m_achievementRootObj", achievement );
-		Set( m_hud, "m_achievementTime", 3f );
+		Build.Set( m_hud, "m_achievementRootObj", achievement );
+		Build.Set( m_hud, "m_achievementTime", 3f );
 
 		HardcodedHudData data = ScriptableObject.CreateInstance<HardcodedHudData>();
 		data.mat = new Material();
@@ -254,18 +253,5 @@ public class HudTests
 		clip.name = name;
 		clip.length = length;
 		return clip;
-	}
-
-	static void Set( object target, string field, object value )
-	{
-		for( System.Type type = target.GetType(); type != null; type = type.BaseType )
-		{
-			FieldInfo info = type.GetField( field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
-			if( info != null )
-			{
-				info.SetValue( target, value );
-				return;
-			}
-		}
 	}
 }
