@@ -7,8 +7,6 @@ public class UIButton : MonoBehaviour
 	public enum State
 	{
 		Normal,
-		Hover,
-		Pressed,
 		Disabled
 	}
 

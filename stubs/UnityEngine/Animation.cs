@@ -28,7 +28,6 @@ namespace UnityEngine
 
 		public AnimationClip clip { get; private set; }
 		public string name { get; private set; }
-		public float length { get { return clip.length; } }
 
 		internal bool playing { get { return m_startTime >= 0f && Time.time - m_startTime < clip.length; } }
 	}

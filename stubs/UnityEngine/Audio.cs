@@ -27,7 +27,5 @@ namespace UnityEngine
 		}
 
 		public void Play() { m_startTime = Time.time; }
-
-		public void Stop() { m_startTime = -1f; }
 	}
 }

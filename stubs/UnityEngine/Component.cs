@@ -20,33 +20,18 @@ namespace UnityEngine
 		public override string name
 		{
 			get { return m_gameObject.name; }
-			set { m_gameObject.name = value; }
-		}
-
-		public string tag
-		{
-			get { return m_gameObject.tag; }
-			set { m_gameObject.tag = value; }
 		}
 
 		public bool CompareTag(string tag) { return m_gameObject.CompareTag(tag); }
 
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
 		public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
 		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
-		public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_gameObject.GetComponentsInChildren(type, includeInactive); }
 
 		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { m_gameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { m_gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { m_gameObject.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object value) { m_gameObject.BroadcastMessage(methodName, value); }
 
 		// --- life cycle (the engine calls the messages a component's class declares, at any visibility) ---
 
@@ -168,55 +153,22 @@ namespace UnityEngine
 		{
 			public string m_name;
 			public double m_due;
-			public float m_rate;
-		}
-
-		public static void print(object message) { Debug.Log(message); }
-
-		public Coroutine StartCoroutine(IEnumerator routine) { return StartRoutine(routine, null); }
-
-		public Coroutine StartCoroutine(string methodName)
-		{
-			MethodInfo m = FindMethod(GetType(), methodName);
-			if (m == null)
-			{
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			IEnumerator routine;
-			try
-			{
-				routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { null } : null);
-			}
-			catch (TargetInvocationException e)
-			{
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
-			}
-			return StartRoutine(routine, methodName);
 		}
 
 		// Runs the first step now; the rest runs frame by frame (see Engine.Step).
-		Coroutine StartRoutine(IEnumerator routine, string methodName)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine(routine, methodName);
+			Coroutine c = new Coroutine(routine);
 			m_coroutines.Add(c);
 			c.Advance();
 			if (c.m_done)
 				m_coroutines.Remove(c);
 			return c;
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in m_coroutines.ToArray())
-				if (c.m_methodName == methodName)
-					Stop(c);
 		}
 
 		public void StopAllCoroutines()
@@ -231,13 +183,13 @@ namespace UnityEngine
 			m_coroutines.Remove(c);
 		}
 
-		internal void TickCoroutines(bool endOfFrame)
+		internal void TickCoroutines()
 		{
 			foreach (Coroutine c in m_coroutines.ToArray())
 			{
 				if (m_destroyed || !gameObject.activeInHierarchy)
 					return;
-				if (c.m_done || !c.IsReady(endOfFrame))
+				if (c.m_done || !c.IsReady())
 					continue;
 				c.Advance();
 				if (c.m_done)
@@ -245,22 +197,15 @@ namespace UnityEngine
 			}
 		}
 
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		public void Invoke(string methodName, float time)
 		{
 			InvokeEntry e = new InvokeEntry();
 			e.m_name = methodName;
 			e.m_due = Engine.s_time + time;
-			e.m_rate = repeatRate;
 			m_invokes.Add(e);
 		}
 
-		public void CancelInvoke() { m_invokes.Clear(); }
-
 		public void CancelInvoke(string methodName) { m_invokes.RemoveAll(delegate(InvokeEntry e) { return e.m_name == methodName; }); }
-
-		public bool IsInvoking() { return m_invokes.Count > 0; }
 
 		public bool IsInvoking(string methodName) { return m_invokes.Exists(delegate(InvokeEntry e) { return e.m_name == methodName; }); }
 
@@ -270,10 +215,7 @@ namespace UnityEngine
 			{
 				if (m_destroyed || e.m_due > Engine.s_time + Engine.TimeEpsilon || !m_invokes.Contains(e))
 					continue;
-				if (e.m_rate > 0f)
-					e.m_due += e.m_rate;
-				else
-					m_invokes.Remove(e);
+				m_invokes.Remove(e);
 				CallMessage(e.m_name, null);
 			}
 		}

@@ -1,49 +1,33 @@
-// Stands in for Unity's engine API: coroutines and what they yield (Coroutine, WaitForSeconds, WaitForEndOfFrame).
+// Stands in for Unity's engine API: coroutines and what they yield (Coroutine, WaitForSeconds).
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForSeconds
 	{
 		internal float m_seconds;
 
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	// A running coroutine: a stack of nested IEnumerators and what the top one waits for.
-	public sealed class Coroutine : YieldInstruction
+	// A running coroutine: a stack of nested IEnumerators and the time the top one waits for.
+	public sealed class Coroutine
 	{
 		Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
-		internal string m_methodName;
 		internal bool m_done;
 		double m_waitUntil = double.MinValue;
-		bool m_waitEndOfFrame;
-		Coroutine m_waitFor;
 		int m_frame;
 
-		internal Coroutine(IEnumerator routine, string methodName)
+		internal Coroutine(IEnumerator routine)
 		{
 			m_stack.Push(routine);
-			m_methodName = methodName;
 		}
 
-		internal bool IsReady(bool endOfFrame)
+		internal bool IsReady()
 		{
-			if (m_waitEndOfFrame)
-				return endOfFrame;
-			if (endOfFrame || Time.frameCount <= m_frame)
+			if (Time.frameCount <= m_frame)
 				return false;
-			if (m_waitFor != null)
-				return m_waitFor.m_done;
 			return Engine.s_time + Engine.TimeEpsilon >= m_waitUntil;
 		}
 
@@ -51,8 +35,6 @@ namespace UnityEngine
 		internal void Advance()
 		{
 			m_waitUntil = double.MinValue;
-			m_waitEndOfFrame = false;
-			m_waitFor = null;
 			m_frame = Time.frameCount;
 			while (m_stack.Count > 0)
 			{
@@ -70,10 +52,6 @@ namespace UnityEngine
 				}
 				if (current is WaitForSeconds)
 					m_waitUntil = Engine.s_time + ((WaitForSeconds)current).m_seconds;
-				else if (current is WaitForEndOfFrame)
-					m_waitEndOfFrame = true;
-				else if (current is Coroutine && !((Coroutine)current).m_done)
-					m_waitFor = (Coroutine)current;
 				return;
 			}
 			m_done = true;

@@ -7,7 +7,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		static List<GameObject> s_objects = new List<GameObject>();
-		static List<KeyValuePair<Object, double>> s_pendingDestroys = new List<KeyValuePair<Object, double>>();
+		static List<Object> s_pendingDestroys = new List<Object>();
 		internal static double s_time;
 		internal const double TimeEpsilon = 1e-5;
 
@@ -57,10 +57,10 @@ namespace UnityEngine
 		}
 
 		// One frame: Time advances by dt; Starts, Updates, coroutines and Invokes, LateUpdates,
-		// end-of-frame coroutines, then the destroys due.
+		// then the destroys due.
 		public static void Step(float dt)
 		{
-			s_time += dt * Time.timeScale;
+			s_time += dt;
 			Time.Advance(dt, (float)s_time);
 
 			foreach (Component c in LiveComponents())
@@ -77,23 +77,18 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb != null && !mb.m_destroyed)
 				{
-					mb.TickCoroutines(false);
+					mb.TickCoroutines();
 					mb.TickInvokes();
 				}
 			}
 			foreach (Component c in LiveComponents())
 				if (c.m_started && c.IsRunning)
 					c.CallMessage("LateUpdate", null);
-			foreach (Component c in LiveComponents())
-				if (c is MonoBehaviour && !c.m_destroyed)
-					((MonoBehaviour)c).TickCoroutines(true);
 
-			foreach (KeyValuePair<Object, double> p in s_pendingDestroys.ToArray())
-				if (p.Value <= s_time + TimeEpsilon)
-				{
-					s_pendingDestroys.Remove(p);
-					DestroyNow(p.Key);
-				}
+			Object[] due = s_pendingDestroys.ToArray();
+			s_pendingDestroys.Clear();
+			foreach (Object o in due)
+				DestroyNow(o);
 			Input.EndFrame();
 		}
 
@@ -119,9 +114,9 @@ namespace UnityEngine
 			s_objects.Add(go);
 		}
 
-		internal static void ScheduleDestroy(Object obj, float t)
+		internal static void ScheduleDestroy(Object obj)
 		{
-			s_pendingDestroys.Add(new KeyValuePair<Object, double>(obj, s_time + t));
+			s_pendingDestroys.Add(obj);
 		}
 
 		// OnDisable then OnDestroy (for awoken scripts), then the object is gone (== null).
@@ -170,27 +165,18 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		static float s_timeScale = 1f;
 		static float s_levelLoadTime;
 
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float timeSinceLevelLoad { get { return time - s_levelLoadTime; } }
 		public static int frameCount { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
-
-		public static float timeScale
-		{
-			get { return s_timeScale; }
-			set { s_timeScale = value; }
-		}
 
 		internal static void Advance(float dt, float now)
 		{
 			frameCount++;
-			deltaTime = dt * s_timeScale;
+			deltaTime = dt;
 			time = now;
-			realtimeSinceStartup += dt;
 		}
 
 		internal static void LevelLoaded() { s_levelLoadTime = time; }
@@ -200,8 +186,6 @@ namespace UnityEngine
 			deltaTime = 0f;
 			time = 0f;
 			frameCount = 0;
-			realtimeSinceStartup = 0f;
-			s_timeScale = 1f;
 			s_levelLoadTime = 0f;
 		}
 	}

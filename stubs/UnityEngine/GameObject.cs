@@ -19,8 +19,6 @@ namespace UnityEngine
 		int m_layer;
 		string m_tag = "Untagged";
 
-		public GameObject() : this(true, "New Game Object") { }
-
 		public GameObject(string name) : this(true, name) { }
 
 		public GameObject(string name, params Type[] components) : this(true, name)
@@ -66,13 +64,6 @@ namespace UnityEngine
 				Transform parent = m_transform.parent;
 				return parent == null || parent.gameObject.activeInHierarchy;
 			}
-		}
-
-		// Unity 4's older name: reads activeInHierarchy, sets activeSelf.
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
 		}
 
 		public void SetActive(bool value)
@@ -134,9 +125,8 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType)
 		{
 			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (t != null && GetComponent(t) == null)
-						AddComponent(t);
+				if (GetComponent(req.m_Type0) == null)
+					AddComponent(req.m_Type0);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_gameObject = this;
 			m_components.Add(c);
@@ -151,14 +141,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in m_components)
 				if (type.IsInstanceOfType(c) && !c.m_destroyed)
-					return c;
-			return null;
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_components)
-				if (c.GetType().Name == type && !c.m_destroyed)
 					return c;
 			return null;
 		}
@@ -218,18 +200,6 @@ namespace UnityEngine
 						received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object value) { BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			List<GameObject> tree = new List<GameObject>();
-			CollectTree(tree);
-			foreach (GameObject go in tree)
-				go.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		// An active object by name, or by path "a/b/c" from a root.

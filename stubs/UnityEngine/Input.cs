@@ -11,18 +11,14 @@ namespace UnityEngine
 
 		public static bool GetButton(string buttonName) { return Held(s_buttons, buttonName); }
 
-		// Down/Up compare with the state the previous frame ended with.
+		// Down compares with the state the previous frame ended with.
 		public static bool GetButtonDown(string buttonName) { return Held(s_buttons, buttonName) && !Held(s_previous, buttonName); }
-
-		public static bool GetButtonUp(string buttonName) { return !Held(s_buttons, buttonName) && Held(s_previous, buttonName); }
 
 		public static float GetAxis(string axisName)
 		{
 			float v;
 			return s_axes.TryGetValue(axisName, out v) ? v : 0f;
 		}
-
-		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 
 		// --- host side ---
 

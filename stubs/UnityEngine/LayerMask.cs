@@ -10,12 +10,6 @@ namespace UnityEngine
 
 		int m_Mask;
 
-		public int value
-		{
-			get { return m_Mask; }
-			set { m_Mask = value; }
-		}
-
 		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 
 		public static implicit operator LayerMask(int intVal)
@@ -36,7 +30,5 @@ namespace UnityEngine
 			s_layers.Add(layerName);
 			return s_layers.Count - 1;
 		}
-
-		public static string LayerToName(int layer) { return layer >= 0 && layer < s_layers.Count && s_layers[layer] != null ? s_layers[layer] : ""; }
 	}
 }

@@ -20,8 +20,6 @@ namespace UnityEngine
 			set { m_name = value; }
 		}
 
-		public int GetInstanceID() { return m_instanceId; }
-
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.m_destroyed; }
 
 		public static bool operator ==(Object a, Object b)
@@ -39,21 +37,12 @@ namespace UnityEngine
 		public override int GetHashCode() { return m_instanceId; }
 		public override string ToString() { return m_name + " (" + GetType().Name + ")"; }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
-		public static void Destroy(Object obj, float t)
+		// Gone at the frame's end.
+		public static void Destroy(Object obj)
 		{
 			if (obj)
-				Engine.ScheduleDestroy(obj, t);
+				Engine.ScheduleDestroy(obj);
 		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj)
-				Engine.DestroyNow(obj);
-		}
-
-		public static void DontDestroyOnLoad(Object target) { }
 
 		public static Object FindObjectOfType(Type type)
 		{

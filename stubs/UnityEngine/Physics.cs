@@ -21,41 +21,13 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
-	}
-
-	public enum CollisionFlags
-	{
-		None = 0,
-		Sides = 1,
-		Above = 2,
-		Below = 4
 	}
 
 	public class CharacterController : Collider
 	{
-		const float c_skinWidth = 0.08f;
-
-		// Set by Move (a box collider right below the feet) or directly by the host.
+		// Set by the host (nothing moves the controller here).
 		public bool isGrounded;
-
-		// Moves by motion; the transform's position is taken as the feet: a downward move stops on the
-		// top of a box collider met on the way (or within the skin width) and counts as grounded.
-		public CollisionFlags Move(Vector3 motion)
-		{
-			Vector3 from = transform.position;
-			Vector3 to = from + motion;
-			RaycastHit hit;
-			isGrounded = false;
-			if (motion.y <= 0f && Physics.Raycast(new Vector3(to.x, from.y, to.z), Vector3.down, out hit, from.y - to.y + c_skinWidth))
-			{
-				isGrounded = true;
-				to.y = hit.point.y;
-			}
-			transform.position = to;
-			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
-		}
 	}
 
 	public class ControllerColliderHit
@@ -67,8 +39,6 @@ namespace UnityEngine
 		public Vector3 point { get; internal set; }
 		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
-		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -96,7 +66,6 @@ namespace UnityEngine
 					hitInfo.point = origin + direction * t;
 					hitInfo.normal = normal;
 					hitInfo.distance = t;
-					hitInfo.collider = box;
 				}
 			}
 			return found;

@@ -10,7 +10,7 @@ namespace UnityEngine
 		static string s_filePath = "PlayerPrefs.txt";
 		static Dictionary<string, string> s_values;
 
-		// The file the preferences live in, one "key=value" a line (type prefix i:, f: or s:, escaped).
+		// The file the preferences live in, one "key=value" a line (type prefix i: or s:, escaped).
 		// Host-settable; default "PlayerPrefs.txt" in the current directory.
 		public static string FilePath
 		{
@@ -22,23 +22,11 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
 		public static int GetInt(string key, int defaultValue)
 		{
 			string v = Get(key, "i:");
 			return v != null ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
 		}
-
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			string v = Get(key, "f:");
-			return v != null ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-		}
-
-		public static string GetString(string key) { return GetString(key, ""); }
 
 		public static string GetString(string key, string defaultValue)
 		{
@@ -47,12 +35,6 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, "i:" + value.ToString(CultureInfo.InvariantCulture)); }
-
-		public static void SetFloat(string key, float value) { Set(key, "f:" + value.ToString("R", CultureInfo.InvariantCulture)); }
-
-		public static void SetString(string key, string value) { Set(key, "s:" + value); }
-
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		public static void DeleteKey(string key)
 		{

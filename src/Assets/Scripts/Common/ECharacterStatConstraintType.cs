@@ -1,5 +1,3 @@
 public enum ECharacterStatConstraintType
 {
-	OnlyAffectedBy,
-	NotAffectedBy
 }

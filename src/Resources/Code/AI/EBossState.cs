@@ -1,7 +1,3 @@
 public enum EBossState
 {
-	Idle,
-	Attack,
-	Stunned,
-	Defeated
 }

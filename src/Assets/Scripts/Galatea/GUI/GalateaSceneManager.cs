@@ -14,7 +14,6 @@ public class GalateaSceneManager : MonoSingleton<GalateaSceneManager>
 	public string CurrentLanguage
 	{
 		get { return m_currentLanguage; }
-		set { m_currentLanguage = value; }
 	}
 
 	public UIScreen GetUIScreen( string screenName )

@@ -1,11 +1,9 @@
 using UnityEngine;
 
-// What the loading screen is to load: the level's type, the player's character and the level's geometry.
+// What the loading screen is to load: the level's type.
 public class LoadingLevelManager : MonoSingleton<LoadingLevelManager>
 {
 	public string m_levelType;
-	public EPlayerType m_playerType;
-	public GameObject m_geometry;
 
 	public static LoadingLevelManager GetInstance()
 	{
@@ -15,7 +13,5 @@ public class LoadingLevelManager : MonoSingleton<LoadingLevelManager>
 	public void SetLevelState( string levelType, EPlayerType playerType, GameObject geometry )
 	{
 		m_levelType = levelType;
-		m_playerType = playerType;
-		m_geometry = geometry;
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 // The game's events: listeners by event id, called with the data the event is raised with.
-// A listener whose component has been destroyed is dropped; Clear forgets them all.
+// A listener whose component has been destroyed is dropped.
 public static class WorldEvents
 {
 	public const int OnBtnBack = 0;
@@ -44,10 +44,5 @@ public static class WorldEvents
 			}
 			handler( data );
 		}
-	}
-
-	public static void Clear()
-	{
-		s_listeners.Clear();
 	}
 }

@@ -11,7 +11,6 @@ namespace Galatea.Input
 		Jump,
 		Left,
 		Right,
-		Up,
 		Down
 	}
 
