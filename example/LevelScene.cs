@@ -24,7 +24,7 @@ public static class LevelScene
 		foreach( string line in EffectsStatus() ) yield return line;
 	}
 
-	static void BuildPlayer()
+	public static void BuildPlayer()
 	{
 		GameObject player = Build.Child( null, "Player" );
 		player.SetActive( false );
@@ -46,7 +46,7 @@ public static class LevelScene
 	// ---- HUD and achievement banner ----
 	// The managers the HUD reads, the HUD as HUDManager's fields name it for both player slots (player 1 joined with
 	// Jupiter), the achievement banner, and "Events" (what the level's absent game code raises: see LevelEvents below).
-	static void BuildHud()
+	public static void BuildHud()
 	{
 		Build.Child( null, "GalateaSceneManager", typeof( GalateaSceneManager ) );
 		Build.Child( null, "GameApp", typeof( GameApp ) );
