@@ -1,4 +1,5 @@
-// A small helper for the scene builders: makes children and fills the fields a prefab would hold.
+// A small helper for the scene builders: makes children (labels and sprites among them) and fills the fields a
+// prefab would hold.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -33,5 +34,19 @@ public static class Build
 			}
 		}
 		throw new ArgumentException( target.GetType().Name + " has no field " + field );
+	}
+
+	public static UILabel Label( GameObject parent, string name, string text )
+	{
+		UILabel label = Child( parent, name, typeof( UILabel ) ).GetComponent<UILabel>();
+		label.text = text;
+		return label;
+	}
+
+	public static UISprite Sprite( GameObject parent, string name, string spriteName )
+	{
+		UISprite sprite = Child( parent, name, typeof( UISprite ) ).GetComponent<UISprite>();
+		sprite.spriteName = spriteName;
+		return sprite;
 	}
 }

@@ -61,20 +61,6 @@ public static class FrontEndScene
 		return go;
 	}
 
-	static UILabel Label( GameObject parent, string name, string text )
-	{
-		UILabel label = Build.Child( parent, name, typeof( UILabel ) ).GetComponent<UILabel>();
-		label.text = text;
-		return label;
-	}
-
-	static UISprite Sprite( GameObject parent, string name, string spriteName )
-	{
-		UISprite sprite = Build.Child( parent, name, typeof( UISprite ) ).GetComponent<UISprite>();
-		sprite.spriteName = spriteName;
-		return sprite;
-	}
-
 	// An NGUI button with its caption: a click sends function to target.
 	static GameObject Button( GameObject parent, string name, GameObject target, string function, string caption )
 	{
@@ -93,14 +79,14 @@ public static class FrontEndScene
 		GameObject intro = init.gameObject;
 		GameObject logos = Build.Child( intro, "Logos", typeof( UISprite ) );
 		logos.GetComponent<UISprite>().spriteName = "Logo_Nickelodeon";
-		UILabel autoSave = Label( logos, "AutoSave", "This game saves automatically. Do not turn the power off while the save icon is shown." );
+		UILabel autoSave = Build.Label( logos, "AutoSave", "This game saves automatically. Do not turn the power off while the save icon is shown." );
 		UILocalize localize = autoSave.gameObject.AddComponent<UILocalize>();
 		localize.key = "Init_AutoSave";
 		GameObject movie = Hidden( intro, "IntroMovie" );
 		movie.AddComponent<UISprite>().spriteName = EMovieCutScenes.mv_Intro_EN.ToString();
 		GameObject eula = Hidden( intro, "EULA" );
 		eula.AddComponent<UIPanel>();
-		Label( eula, "Text", "END USER LICENSE AGREEMENT. By playing this game you accept its terms..." );
+		Build.Label( eula, "Text", "END USER LICENSE AGREEMENT. By playing this game you accept its terms..." );
 
 		Type initObject = typeof( InitManager ).GetNestedType( "InitObject", BindingFlags.NonPublic );
 		Array sequence = Array.CreateInstance( initObject, 3 );
@@ -137,7 +123,7 @@ public static class FrontEndScene
 		menu.m_newGameObjNavigation = newGameBtn.AddComponent<UIKeyNavigation>();
 
 		ConfigurationGameDataMM confirmation = Screen<ConfigurationGameDataMM>( ui, "ConfirmationMessageGameDataMM" );
-		confirmation.m_messageLabel = Label( confirmation.gameObject, "Message", "" );
+		confirmation.m_messageLabel = Build.Label( confirmation.gameObject, "Message", "" );
 		Button( confirmation.gameObject, "btnContinue", null, "OnClickBtnNewGameConfirmation", "Continue" );
 	}
 
@@ -146,12 +132,12 @@ public static class FrontEndScene
 	{
 		CharacterSelectionManager selection = Screen<CharacterSelectionManager>( ui, "CharacterSelection" );
 		GameObject go = selection.gameObject;
-		selection.m_characterSelectionBackground = new UISprite[] { Sprite( go, "Player1Status", "PanelStatus" ) };
-		selection.m_characterBackgroundForPlayer1 = new UISprite[] { Sprite( go, "Player1Background", "Jupiter_BG" ) };
+		selection.m_characterSelectionBackground = new UISprite[] { Build.Sprite( go, "Player1Status", "PanelStatus" ) };
+		selection.m_characterBackgroundForPlayer1 = new UISprite[] { Build.Sprite( go, "Player1Background", "Jupiter_BG" ) };
 		selection.m_characterBackgroundForPlayer1[ 0 ].color = PlayerProperties.Instance.Heroes[ 0 ].m_characterColor;
-		selection.m_characterSpriteForPlayer = new UISprite[] { Sprite( go, "Player1Character", "Jupiter" ) };
-		selection.m_characterLogoForPlayer1 = Sprite( go, "Player1Logo", "Logo_Player1" );
-		selection.m_selectFlash = Sprite( go, "SelectFlash", "" );
+		selection.m_characterSpriteForPlayer = new UISprite[] { Build.Sprite( go, "Player1Character", "Jupiter" ) };
+		selection.m_characterLogoForPlayer1 = Build.Sprite( go, "Player1Logo", "Logo_Player1" );
+		selection.m_selectFlash = Build.Sprite( go, "SelectFlash", "" );
 		selection.ScreenHandler = Build.Child( go, "Players", typeof( UIMulticharacterScreenHandler ) ).GetComponent<UIMulticharacterScreenHandler>();
 	}
 
@@ -165,14 +151,14 @@ public static class FrontEndScene
 		GameObject go = select.gameObject;
 		input.transform.parent = go.transform;
 		input.gameObject.SetActive( true );
-		select.m_levelChapterName = Label( go, "Chapter", "" );
-		select.m_levelTitle = Label( go, "Title", "" );
-		select.m_levelPicture = Sprite( go, "Picture", "" );
-		Build.Set( select, "m_pagesLabel", Label( go, "Pages", "" ) );
-		Build.Set( select, "m_memorabiliaLabel", Label( go, "Memorabilia", "" ) );
+		select.m_levelChapterName = Build.Label( go, "Chapter", "" );
+		select.m_levelTitle = Build.Label( go, "Title", "" );
+		select.m_levelPicture = Build.Sprite( go, "Picture", "" );
+		Build.Set( select, "m_pagesLabel", Build.Label( go, "Pages", "" ) );
+		Build.Set( select, "m_memorabiliaLabel", Build.Label( go, "Memorabilia", "" ) );
 		GameObject arrows = Build.Child( go, "Arrows" );
-		Sprite( arrows, "LevelSelect_LeftArrow", "Arrow_Left" );
-		Sprite( arrows, "LevelSelect_RightArrow", "Arrow_Right" );
+		Build.Sprite( arrows, "LevelSelect_LeftArrow", "Arrow_Left" );
+		Build.Sprite( arrows, "LevelSelect_RightArrow", "Arrow_Right" );
 		Build.Set( select, "m_arrows", arrows );
 		for( int level = Levels; level >= 1; level-- )
 		{
@@ -193,13 +179,13 @@ public static class FrontEndScene
 		Build.Set( options, "m_rootButtons", root );
 
 		GameObject camera = Build.Child( go, "Camera" );
-		Build.Set( options, "m_optionsTitle", Label( camera, "Title", "Options" ).gameObject );
-		Build.Set( options, "m_optionsBackground", Sprite( camera, "Background", "Options_BG" ).gameObject );
-		Build.Set( options, "m_selectGUIButton", Sprite( camera, "SelectIcon", "Button_A" ).gameObject );
-		Build.Set( options, "m_confirmationButtonIcon", Sprite( camera, "ConfirmIcon", "Button_A_Confirm" ).gameObject );
+		Build.Set( options, "m_optionsTitle", Build.Label( camera, "Title", "Options" ).gameObject );
+		Build.Set( options, "m_optionsBackground", Build.Sprite( camera, "Background", "Options_BG" ).gameObject );
+		Build.Set( options, "m_selectGUIButton", Build.Sprite( camera, "SelectIcon", "Button_A" ).gameObject );
+		Build.Set( options, "m_confirmationButtonIcon", Build.Sprite( camera, "ConfirmIcon", "Button_A_Confirm" ).gameObject );
 
 		GameObject controls = Hidden( go, "Controls" );
-		Label( controls, "Text", "Move: Circle Pad   Jump: B   Attack: Y   Shoot: R   Pause: START" );
+		Build.Label( controls, "Text", "Move: Circle Pad   Jump: B   Attack: Y   Shoot: R   Pause: START" );
 		Button( controls, "BackBtn", go, "GoBackToOptions", "Back" );
 		Build.Set( options, "m_controlsScreen", controls );
 
@@ -210,7 +196,7 @@ public static class FrontEndScene
 		Build.Set( options, "m_soundScreen", sound );
 
 		GameObject cheats = Hidden( go, "Cheats" );
-		Label( cheats, "Text", "Enter a cheat code" );
+		Build.Label( cheats, "Text", "Enter a cheat code" );
 		Button( cheats, "BackBtn", go, "GoBackToOptions", "Back" );
 		Build.Set( options, "m_cheatsScreen", cheats );
 
@@ -223,7 +209,7 @@ public static class FrontEndScene
 		UILabel[] lines = new UILabel[ 4 ];
 		for( int i = 0; i < lines.Length; i++ )
 		{
-			lines[ i ] = Label( scroll, "Line" + ( i + 1 ), "" );
+			lines[ i ] = Build.Label( scroll, "Line" + ( i + 1 ), "" );
 			lines[ i ].transform.localPosition = new Vector3( 0f, -30f * i, 0f );
 		}
 		string text = "SPONGEBOB SUPERHERO ADVENTURE - a Galatea game. Game design: the Galatea team. Programming: the BrinoMex crew. "
@@ -253,35 +239,35 @@ public static class FrontEndScene
 		Button( root, "AchievementsBtn", go, "OnClickBtnAchievements", "Achievements" );
 		Button( root, "MemorabiliaBtn", go, "OnClickBtnMemorabilia", "Memorabilia" );
 		Build.Set( extras, "m_rootButtons", root );
-		Label( Build.Child( go, "Camera" ), "Title", "Extras" );
+		Build.Label( Build.Child( go, "Camera" ), "Title", "Extras" );
 
 		AccomplishmentsGUIManager achievements = Screen<AccomplishmentsGUIManager>( go, "Achievements" );
 		GameObject a = achievements.gameObject;
-		achievements.m_achievementIconSprite = Sprite( a, "Medal", "" );
-		achievements.m_achievementTitleLabel = Label( a, "Title", "" );
-		achievements.m_achievementDescriptionLabel = Label( a, "Description", "" );
-		achievements.m_achievementCounterLabel = Label( a, "Counter", "" );
-		achievements.m_leftArrow = Sprite( a, "LeftArrow", "Arrow_Left" ).gameObject;
-		achievements.m_rightArrow = Sprite( a, "RightArrow", "Arrow_Right" ).gameObject;
+		achievements.m_achievementIconSprite = Build.Sprite( a, "Medal", "" );
+		achievements.m_achievementTitleLabel = Build.Label( a, "Title", "" );
+		achievements.m_achievementDescriptionLabel = Build.Label( a, "Description", "" );
+		achievements.m_achievementCounterLabel = Build.Label( a, "Counter", "" );
+		achievements.m_leftArrow = Build.Sprite( a, "LeftArrow", "Arrow_Left" ).gameObject;
+		achievements.m_rightArrow = Build.Sprite( a, "RightArrow", "Arrow_Right" ).gameObject;
 		achievements.m_grid = Build.Child( a, "Grid", typeof( UIGrid ) );
 		achievements.m_grid.GetComponent<UIGrid>().cellHeight = 90f;
 		for( int i = 0; i < SPAConfig.AchievementTable.Length; i++ )
 		{
 			GameObject cell = Build.Child( achievements.m_grid, "ACH" + ( i + 1 ).ToString( "00" ), typeof( AccomplishmentGUIConfig ) );
 			cell.GetComponent<AccomplishmentGUIConfig>().m_achievementIndex = i;
-			Label( cell, "Title", "" );
-			Label( cell, "Description", "" );
-			Sprite( cell, "Icon", "" );
+			Build.Label( cell, "Title", "" );
+			Build.Label( cell, "Description", "" );
+			Build.Sprite( cell, "Icon", "" );
 		}
 		Button( a, "BackBtn", go, "GoBackToExtras", "Back" );
 		Build.Set( extras, "m_achievementsScreen", a );
 
 		MemorabiliaGUIManager memorabilia = Screen<MemorabiliaGUIManager>( go, "Memorabilia" );
 		GameObject m = memorabilia.gameObject;
-		memorabilia.m_memorabiliaName = Label( m, "Name", "" );
-		memorabilia.m_memorabiliaAmount = Label( m, "Amount", "" );
-		memorabilia.m_leftArrow = Sprite( m, "LeftArrow", "Arrow_Left" ).gameObject;
-		memorabilia.m_rightArrow = Sprite( m, "RightArrow", "Arrow_Right" ).gameObject;
+		memorabilia.m_memorabiliaName = Build.Label( m, "Name", "" );
+		memorabilia.m_memorabiliaAmount = Build.Label( m, "Amount", "" );
+		memorabilia.m_leftArrow = Build.Sprite( m, "LeftArrow", "Arrow_Left" ).gameObject;
+		memorabilia.m_rightArrow = Build.Sprite( m, "RightArrow", "Arrow_Right" ).gameObject;
 		memorabilia.m_cellWidth = 160;
 		memorabilia.m_grid = Build.Child( m, "Grid", typeof( UIGrid ) );
 		for( int i = 1; i <= 12; i++ )
@@ -289,8 +275,8 @@ public static class FrontEndScene
 			string key = "Memorabilia_" + i.ToString( "00" );
 			MemorabiliaSelector cell = Build.Child( memorabilia.m_grid, key, typeof( MemorabiliaSelector ) ).GetComponent<MemorabiliaSelector>();
 			cell.m_memorabiliaLocalizationKey = key;
-			cell.m_lockedSprite = Sprite( cell.gameObject, "Locked", "Memorabilia_Locked" ).gameObject;
-			cell.m_memorabilia = Sprite( cell.gameObject, "Piece", key ).gameObject;
+			cell.m_lockedSprite = Build.Sprite( cell.gameObject, "Locked", "Memorabilia_Locked" ).gameObject;
+			cell.m_memorabilia = Build.Sprite( cell.gameObject, "Piece", key ).gameObject;
 		}
 		Button( m, "BackBtn", go, "GoBackToExtras", "Back" );
 		Build.Set( extras, "m_memorabiliaScreen", m );

@@ -74,9 +74,9 @@ public static class LevelScene
 		for( int slot = 0; slot < 2; slot++ )
 		{
 			string player = "Player" + ( slot + 1 );
-			joinMsg[ slot ] = Label( hudObj, player + "_JoinMsg", "Press START to join" ).gameObject;
+			joinMsg[ slot ] = Build.Label( hudObj, player + "_JoinMsg", "Press START to join" ).gameObject;
 			joinMsg[ slot ].SetActive( slot > 0 );
-			selectSprite[ slot ] = Sprite( hudObj, player + "_Select", "" );
+			selectSprite[ slot ] = Build.Sprite( hudObj, player + "_Select", "" );
 			selectObj[ slot ] = selectSprite[ slot ].gameObject;
 			selectObj[ slot ].SetActive( false );
 			hudObjs[ slot ] = Build.Child( hudObj, player + "_HUD", typeof( Animation ) );
@@ -84,22 +84,22 @@ public static class LevelScene
 			{
 				hudObjs[ slot ].animation.AddClip( clip, clip.name );
 			}
-			character[ slot ] = Sprite( hudObjs[ slot ], "Character", "" );
+			character[ slot ] = Build.Sprite( hudObjs[ slot ], "Character", "" );
 			health[ slot ] = Build.Child( hudObjs[ slot ], "HealthBar", typeof( UISlider ) ).GetComponent<UISlider>();
-			energy[ slot ] = Sprite( hudObjs[ slot ], "EnergyBar", "EnergyBar" );
+			energy[ slot ] = Build.Sprite( hudObjs[ slot ], "EnergyBar", "EnergyBar" );
 			energy[ slot ].fillAmount = 0f;
-			coins[ slot ] = Label( hudObjs[ slot ], "Coins", "x0" );
-			superpower[ slot ] = Sprite( hudObjs[ slot ], "Superpower", "Superpower" );
+			coins[ slot ] = Build.Label( hudObjs[ slot ], "Coins", "x0" );
+			superpower[ slot ] = Build.Sprite( hudObjs[ slot ], "Superpower", "Superpower" );
 			superpower[ slot ].gameObject.SetActive( false );
 			consumable[ slot ] = Build.Child( hudObjs[ slot ], "ConsumableWeapon" );
-			consumableTimer[ slot ] = Sprite( consumable[ slot ], "Timer", "ConsumableTimer" );
+			consumableTimer[ slot ] = Build.Sprite( consumable[ slot ], "Timer", "ConsumableTimer" );
 			consumable[ slot ].SetActive( false );
 			ammoRoot[ slot ] = Build.Child( Build.Child( hudObjs[ slot ], "Info" ), "Frame_Info" );
-			ammo[ slot ] = Label( ammoRoot[ slot ], "Ammo", "" );
+			ammo[ slot ] = Build.Label( ammoRoot[ slot ], "Ammo", "" );
 			GameObject weaponInfo = Build.Child( ammoRoot[ slot ], "Ammo_Weapon_Info" );
 			foreach( string weaponIcon in new string[] { "Jupiter_Ammo", "GalateaHero_Ammo", "GalateaHuman_Ammo" } )
 			{
-				Sprite( weaponInfo, weaponIcon, weaponIcon ).gameObject.SetActive( false );
+				Build.Sprite( weaponInfo, weaponIcon, weaponIcon ).gameObject.SetActive( false );
 			}
 			hudObjs[ slot ].SetActive( false );
 		}
@@ -117,20 +117,20 @@ public static class LevelScene
 		Build.Set( hud, "m_playersConsumableWeapon", consumable );
 		Build.Set( hud, "m_playersConsumableWeaponTimer", consumableTimer );
 
-		GameObject puzzleTimer = Label( hudObj, "PuzzleTimer", "00:00" ).gameObject;
+		GameObject puzzleTimer = Build.Label( hudObj, "PuzzleTimer", "00:00" ).gameObject;
 		puzzleTimer.SetActive( false );
 		Build.Set( hud, "m_puzzleTimerObject", puzzleTimer );
 		GameObject tutorial = Build.Child( hudObj, "Tutorial" );
 		Build.Set( hud, "m_tutorialContainer", tutorial );
-		Build.Set( hud, "m_tutorialLabel", Label( tutorial, "TutorialLabel", "" ) );
+		Build.Set( hud, "m_tutorialLabel", Build.Label( tutorial, "TutorialLabel", "" ) );
 		GameObject boss = Build.Child( hudObj, "BossHealth" );
-		Build.Set( hud, "m_bossHealthBar", Sprite( boss, "Bar", "BossHealthBar" ) );
+		Build.Set( hud, "m_bossHealthBar", Build.Sprite( boss, "Bar", "BossHealthBar" ) );
 		Build.Set( hud, "m_bossHealthGO", boss );
 		boss.SetActive( false );
-		hud.LevelCompleteMessage = Label( hudObj, "LevelCompleteMessage", "Level complete!" ).gameObject;
+		hud.LevelCompleteMessage = Build.Label( hudObj, "LevelCompleteMessage", "Level complete!" ).gameObject;
 		hud.LevelCompleteMessage.SetActive( false );
 		GameObject achievement = Build.Child( hudObj, "AchievementMessage" );
-		Label( achievement, "Text", "Achievement unlocked!" );
+		Build.Label( achievement, "Text", "Achievement unlocked!" );
 		achievement.SetActive( false );
 		Build.Set( hud, "m_achievementRootObj", achievement );
 		Build.Set( hud, "m_achievementTime", 3f );
@@ -142,8 +142,8 @@ public static class LevelScene
 		GameObject bottomScreen = Build.Child( hudObj, "PauseMenuBottomScreen" );
 		Build.Set( pauseMenu, "m_pauseMenuRootObj", pauseRoot );
 		Build.Set( pauseMenu, "m_pauseMenuRootBottomScreenObj", bottomScreen );
-		Build.Set( pauseMenu, "m_currentPagesLbl", Label( bottomScreen, "Pages", "0/12" ) );
-		Build.Set( pauseMenu, "m_currentMemorabiliaLbl", Label( bottomScreen, "Memorabilia", "0/12" ) );
+		Build.Set( pauseMenu, "m_currentPagesLbl", Build.Label( bottomScreen, "Pages", "0/12" ) );
+		Build.Set( pauseMenu, "m_currentMemorabiliaLbl", Build.Label( bottomScreen, "Memorabilia", "0/12" ) );
 		Build.Set( hud, "m_pauseMenuConfig", pauseMenu );
 
 		// The optimized HUD: a quad mesh each, the atlas material in HardcodedHudData, an animation each.
@@ -175,8 +175,8 @@ public static class LevelScene
 		GameObject bannerObj = Build.Child( null, "AchievementBanner" );
 		bannerObj.SetActive( false );
 		AccomplishmentBannerManager banner = bannerObj.AddComponent<AccomplishmentBannerManager>();
-		banner.m_icon = Sprite( bannerObj, "Icon", "" );
-		banner.m_text = Label( bannerObj, "Label", "" );
+		banner.m_icon = Build.Sprite( bannerObj, "Icon", "" );
+		banner.m_text = Build.Label( bannerObj, "Label", "" );
 		banner.m_animation = bannerObj.AddComponent<Animation>();
 		banner.m_animation.clip = Clip( "AchievementBannerAnim", 2.5f );
 		bannerObj.SetActive( true );
@@ -196,20 +196,6 @@ public static class LevelScene
 			clip.name = name;
 			clip.length = length;
 			return clip;
-		}
-
-		UILabel Label( GameObject parent, string name, string text )
-		{
-			UILabel label = Build.Child( parent, name, typeof( UILabel ) ).GetComponent<UILabel>();
-			label.text = text;
-			return label;
-		}
-
-		UISprite Sprite( GameObject parent, string name, string spriteName )
-		{
-			UISprite sprite = Build.Child( parent, name, typeof( UISprite ) ).GetComponent<UISprite>();
-			sprite.spriteName = spriteName;
-			return sprite;
 		}
 	}
 
