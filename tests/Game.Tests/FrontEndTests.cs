@@ -176,9 +176,17 @@ public class FrontEndTests : System.IDisposable
 		Click( "BackBtn" );
 		Assert.True( Selected( "Options/RootButtons/SoundBtn" ) );
 		Assert.False( Selected( "Options/RootButtons/ControlsBtn" ) );
+		Click( "CheatsBtn" );
+		Wait( 0.2f );
 		Press( "Back" );
 		Assert.True( Shown( "MainMenu" ) );
 		Assert.False( Shown( "Options" ) );
+
+		// opened again after Back in a child screen: the root buttons, the one used selected, no child screen
+		Click( "OptionsBtn" );
+		Assert.True( Shown( "Options/RootButtons" ) );
+		Assert.False( Shown( "Options/Cheats" ) );
+		Assert.True( Selected( "Options/RootButtons/CheatsBtn" ) );
 	}
 
 	[Fact]

@@ -12,6 +12,8 @@ public class UIScreen : MonoBehaviour
 	protected InputListener m_inputListener;
 
 	private UIButton m_lastActiveButton;
+	private GameObject m_fadedScreen;
+	private List<GameObject> m_shownScreens;
 
 	protected virtual void Awake()
 	{
@@ -54,7 +56,8 @@ public class UIScreen : MonoBehaviour
 
 	// Leaves the screen for the ones just shown beside it: remembers the button used in it; once the fade time is over
 	// it is hidden and the screens shown beside it (its siblings active at the call, the camera aside: the caller hides
-	// the others meanwhile) are shown. It comes back once they are all closed (as GoBackToOptions / GoBackToExtras do).
+	// the others meanwhile) are shown. It comes back once they are all closed (as GoBackToOptions / GoBackToExtras do),
+	// or when this screen, left meanwhile, is shown again.
 	protected void FadeInOutAnimation( GameObject screen, float time )
 	{
 		m_lastActiveButton = null;
@@ -80,22 +83,43 @@ public class UIScreen : MonoBehaviour
 				shown.Add( sibling.gameObject );
 			}
 		}
-		StartCoroutine( FadeInOut( screen, shown, time ) );
+		m_fadedScreen = screen;
+		m_shownScreens = shown;
+		StartCoroutine( FadeInOut( time ) );
 	}
 
-	private IEnumerator FadeInOut( GameObject screen, List<GameObject> shown, float time )
+	private IEnumerator FadeInOut( float time )
 	{
 		yield return new WaitForSeconds( time );
-		screen.SetActive( false );
-		foreach( GameObject other in shown )
+		m_fadedScreen.SetActive( false );
+		foreach( GameObject other in m_shownScreens )
 		{
 			other.SetActive( true );
 		}
-		while( shown.Exists( delegate( GameObject other ) { return other.activeSelf; } ) )
+		while( m_shownScreens.Exists( delegate( GameObject other ) { return other.activeSelf; } ) )
 		{
 			yield return null;
 		}
-		screen.SetActive( true );
+		m_fadedScreen.SetActive( true );
+		m_shownScreens = null;
+	}
+
+	// Hiding the screen stopped its fade: shown again, it closes the screens left open and comes back on the button used.
+	protected virtual void OnEnable()
+	{
+		if( m_shownScreens != null )
+		{
+			foreach( GameObject other in m_shownScreens )
+			{
+				other.SetActive( false );
+			}
+			m_fadedScreen.SetActive( true );
+			m_shownScreens = null;
+			if( m_lastActiveButton != null )
+			{
+				SelectButton( m_lastActiveButton );
+			}
+		}
 	}
 
 	// No button of the screen stays selected once it is left.
