@@ -215,11 +215,6 @@ public static class FrontEndScene
 		string text = "SPONGEBOB SUPERHERO ADVENTURE - a Galatea game. Game design: the Galatea team. Programming: the BrinoMex crew. "
 			+ "Art and animation: the Valtenex studio. Music and sound: the Bikini Bottom band. Quality assurance: the Krusty Krab "
 			+ "testers. Localization: the Chum Bucket translators. Special thanks: everyone in Bikini Bottom. Thank you for playing!";
-		for( int i = 0; i < lines.Length; i++ )
-		{
-			// as the panels hold it: each line starts on the last letter of the one before
-			lines[ i ].text = text.Substring( i * 23, 24 );
-		}
 		Build.Set( panels, "m_disposablePanels", lines );
 		Build.Set( panels, "m_panelsParent", scroll.transform );
 		Build.Set( panels, "m_speed", 6f );

@@ -267,6 +267,13 @@ public class FrontEndTests : System.IDisposable
 		Assert.False( Shown( "Options/Credits" ) );
 		Assert.True( Shown( "Options/RootButtons" ) );
 
+		// a second time: from the first lines again, to the end
+		Click( "CreditsBtn" );
+		Wait( 0.2f );
+		Assert.Equal( first, Text( "Options/Credits/Panels/Scroll/Line1" ) );
+		Wait( 5.5f );
+		Assert.False( Shown( "Options/Credits" ) );
+
 		Click( "CreditsBtn" );
 		Wait( 0.2f );
 		Assert.True( Shown( "Options/Credits" ) );

@@ -13,6 +13,12 @@ public class CreditsMenuManager : UIScreen
 		base.Awake();
 	}
 	
+	protected override void OnEnable()
+	{
+		base.OnEnable();
+		m_endCalled = false;
+	}
+	
 	void Start()
 	{
 		m_movingPanels.OnEnd += OnCreditsEnd;

@@ -46,17 +46,7 @@ public partial class MovingPanels : MonoBehaviour {
 				m_currentTxtLine=0;
 			}
 
-			helperString =  m_txt;
-			for( int i = 0; i < m_panelHeight; i++ )
-			{
-				m_disposablePanels[i].text = helperString.Substring( 0, Math.Min(m_panelWidth,helperString.Length) );
-				
-				if( helperString.Length > m_panelWidth )
-				{
-					helperString = helperString.Substring( m_panelWidth-1);
-					
-				}
-			}
+			ShowLines( m_txt );
 			
 			helperString = "";
 			int endIndex = m_txt.Length;
@@ -80,10 +70,27 @@ public partial class MovingPanels : MonoBehaviour {
 		}
 	}
 	
+	// Each panel gets a line of the text, starting on the last letter of the line before.
+	private void ShowLines( string helperString )
+	{
+		for( int i = 0; i < m_panelHeight; i++ )
+		{
+			m_disposablePanels[i].text = helperString.Substring( 0, Math.Min(m_panelWidth,helperString.Length) );
+			
+			if( helperString.Length > m_panelWidth )
+			{
+				helperString = helperString.Substring( m_panelWidth-1);
+				
+			}
+		}
+	}
+	
 	private void Initialize()
 	{
 		m_panelsParent.localPosition = Vector3.zero;
 		m_txt = m_txtToMove;
+		m_shouldStop = false;
+		ShowLines( m_txt );
 	}
 	
 	void OnEnable()
