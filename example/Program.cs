@@ -49,7 +49,16 @@ public static class Program
 				break;
 			}
 			Console.WriteLine( "> " + line.Trim() );
-			string error = Run( words );
+			string error;
+			try
+			{
+				error = Run( words );
+			}
+			catch( Exception e )
+			{
+				// as Unity logs an exception that a script throws and goes on
+				error = e.GetType().Name + ": " + e.Message;
+			}
 			if( error != null )
 			{
 				Console.WriteLine( error );
