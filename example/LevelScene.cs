@@ -562,7 +562,6 @@ public class LevelEvents : MonoBehaviour
 		LevelScene.s_player.GetComponent<CharacterStats>().UpdateAmount( ECharacterStatType.Energy, amount );
 	}
 
-	// Achievement n (1 to 38) unlocked: the HUD's message and the banner.
 	void ToggleShadows()
 	{
 		WorldEvents.Raise( WorldEvents.OnToggleShadows );
@@ -576,6 +575,7 @@ public class LevelEvents : MonoBehaviour
 		WorldEvents.Raise( WorldEvents.OnEnemyFlash, flash );
 	}
 
+	// Achievement n (1 to 38) unlocked: the HUD's message and the banner.
 	void Achievement( float number )
 	{
 		int index = (int)number - 1;
