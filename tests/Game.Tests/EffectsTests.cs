@@ -104,7 +104,7 @@ public class EffectsTests
 		Assert.Equal( 2, splashPool.childCount );
 		foreach( Transform effect in splashPool )
 		{
-			Assert.NotNull( effect.GetComponentInChildren<AnimateSpriteSheet>() );
+			Assert.False( effect.GetComponentInChildren<AnimateSpriteSheet>().renderer.enabled );
 		}
 	}
 

@@ -71,7 +71,7 @@ public class FXManager : MonoSingleton<FXManager> {
 		currentFXObject.Free = false;
 		currentFXObject.Timer = timeLength;
 		
-		foreach( AnimateSpriteSheet spriteSheet in effects ) {
+		foreach( AnimateSpriteSheet spriteSheet in effectContainer.GetComponentsInChildren<AnimateSpriteSheet>() ) {
 			spriteSheet.renderer.enabled = false;
 		}
 	}
