@@ -103,7 +103,6 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	protected virtual void Awake()
 	{
-		m_transform = transform;
 		m_characterStats = GetComponent<CharacterStats>();
 		m_currentState = new MemberState();
 		if (m_navAgent == null)
@@ -156,7 +155,6 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	public void SetPool(ObjectPool pool)
 	{
-		m_pool = pool;
 	}
 
 	protected virtual void DoOnDefeated(DamageRecordsGroup Group)
@@ -177,10 +175,6 @@ public abstract class AIBehavior : MonoBehaviour, IPoolable
 
 	public void CalculatePath(Vector3 destination)
 	{
-		m_path = new NavMeshPath();
-		m_pathIndex = 0;
-		if (m_navAgent != null)
-			m_navAgent.CalculatePath(destination, m_path);
 	}
 
 	protected void DoOnHitEffects()
