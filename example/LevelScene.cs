@@ -252,6 +252,7 @@ public static class LevelScene
 
 		GameObject bullet = Engine.MakePrefab( Build.Child( null, "Hyper430Bullet" ) );
 		bullet.AddComponent<BoxCollider>();
+		bullet.AddComponent<GPBShotBehaviour>();
 		bullet.AddComponent<GiantPlanktonBotBullet>();
 		GameObject tuning = Build.Child( null, "TweakableParameters" );
 		tuning.SetActive( false );
@@ -331,7 +332,7 @@ public static class LevelScene
 		barrier.tag = Constants.TagNames.BREAK_BARRIER;
 	}
 
-	// The boss's state and its eyes' health, the boss's bullets alive, the health of every player-tagged object
+	// The boss's state and its eyes' health, the boss's bullets alive and where, the health of every player-tagged object
 	// (and whether it is stunned), the ranged weapon's ammo and CanFire, where the spawn team's members are.
 	static IEnumerable<string> CombatStatus()
 	{
@@ -348,14 +349,16 @@ public static class LevelScene
 		yield return line;
 
 		int bullets = 0;
+		string positions = "";
 		foreach( GameObject go in Engine.Objects )
 		{
 			if( go && go.GetComponent<GiantPlanktonBotBullet>() != null )
 			{
 				bullets++;
+				positions += " " + go.transform.position;
 			}
 		}
-		yield return "boss bullets alive " + bullets;
+		yield return "boss bullets alive " + bullets + ( bullets > 0 ? " at" + positions : "" );
 
 		foreach( GameObject go in Engine.Objects )
 		{

@@ -186,10 +186,11 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void RightShootingFiresAtItsThreeTimesFromShotPositions1To3WithRateAndTheShotsExpire()
+	public void RightShootingFiresAtItsThreeTimesFromShotPositions1To3AndTheShotsExpire()
 	{
 		Engine.Reset();
 		GameObject bullet = Engine.MakePrefab( new GameObject( "Bullet" ) );
+		bullet.AddComponent<GPBShotBehaviour>();
 		bullet.AddComponent<GiantPlanktonBotBullet>();
 		TweakableParameters settings = new GameObject( "Settings" ).AddComponent<TweakableParameters>();
 		settings.BossHyper430Bullet = bullet;
@@ -198,7 +199,6 @@ public class CombatTests
 		GiantPlanktonBotBehaviour boss = MakeBoss( typeof( GPBState_Shooting ) );
 		Engine.Step( 0.01f );
 		boss.ChangeStateTo<GPBState_Shooting>();
-		boss.GetComponent<GPBState_Shooting>().Rate = 1.5f;
 		float start = Time.time;
 
 		List<float> times = new List<float>();
@@ -213,7 +213,6 @@ public class CombatTests
 				{
 					times.Add( Time.time - start );
 					Assert.Equal( boss.ShotPosition[shots.Count].position, shot.transform.position );
-					Assert.Equal( 1.5f, (float)Field( shot, "m_rate" ) );
 					Assert.Equal( 7f, (float)Field( shot, "m_damage" ) );
 				}
 			}

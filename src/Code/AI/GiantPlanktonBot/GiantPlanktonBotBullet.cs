@@ -1,25 +1,19 @@
 using UnityEngine;
 
-// The boss's shot: once given its data it flies forward at its speed, hurts the first player it
-// touches and is gone when its time is over.
+// The boss's shot: once given its data it flies forward at its speed and hurts the first player it
+// touches; its GPBShotBehaviour ends it when its time is over.
 public class GiantPlanktonBotBullet : MonoBehaviour
 {
 	private float m_damage;
-	private float m_time;
 	private float m_speed;
-	// the shooting state's rate, kept with the shot
-	private float m_rate;
-	private float m_elapsedTime;
 	private bool m_hasData;
 
 	public void SetData( float damage, float time, float speed, float rate )
 	{
 		m_damage = damage;
-		m_time = time;
 		m_speed = speed;
-		m_rate = rate;
-		m_elapsedTime = 0.0f;
 		m_hasData = true;
+		GetComponent<GPBShotBehaviour>().Duration = time;
 	}
 
 	void Update()
@@ -28,12 +22,6 @@ public class GiantPlanktonBotBullet : MonoBehaviour
 			return;
 
 		transform.root.position += transform.forward * m_speed * Time.deltaTime;
-
-		m_elapsedTime += Time.deltaTime;
-		if( m_elapsedTime >= m_time )
-		{
-			Destroy( transform.root.gameObject );
-		}
 	}
 
 	void OnTriggerEnter( Collider other )
