@@ -12,7 +12,8 @@ public static class LevelScene
 	{
 		BuildPlayer();
 		BuildHud();
-		BuildCombat();
+		BuildBoss();
+		BuildMelee();
 		BuildEffects();
 		Program.SceneStatus = Status;
 	}
@@ -238,14 +239,13 @@ public static class LevelScene
 	{
 	}
 
-	static GiantPlanktonBotBehaviour s_boss;
+	public static GiantPlanktonBotBehaviour s_boss;
 	static List<CharacterStats> s_eyes = new List<CharacterStats>();
 
 	// The boss (12 units behind the player, facing it: the player is in its lane and under its stomp) with its
-	// states, shot and summon positions, damage source, two eyes and a spawn team with a defeated member; the
-	// player's shots ("Shot1".."Shot4": its weapon's Fire is a shell, a contact with an eye is the hit); an
-	// enemy's melee weapon with its hit detector, a player-tagged target and a break barrier.
-	static void BuildCombat()
+	// states, shot and summon positions, damage source, two eyes and a spawn team with a defeated member (its nav
+	// agent off); the player's shots ("Shot1".."Shot4": its weapon's Fire is a shell, a contact with an eye is the hit).
+	public static void BuildBoss()
 	{
 		// the same session each time it is run
 		Random.seed = 4;
@@ -268,6 +268,7 @@ public static class LevelScene
 		AITeam aiTeam = team.AddComponent<AITeam>();
 		AIBehavior minion = (AIBehavior)Build.Child( team, "Minion", typeof( CharacterStats ), typeof( NavMeshAgent ), typeof( SummonedEnemy ) ).GetComponent( typeof( SummonedEnemy ) );
 		minion.m_currentState.m_isDefeated = true;
+		minion.m_navAgent.enabled = false;
 		minion.gameObject.SetActive( false );
 		aiTeam.m_members.Add( minion );
 
@@ -309,7 +310,11 @@ public static class LevelScene
 		{
 			Build.Child( null, "Shot" + i, typeof( BoxCollider ) ).AddComponent<Projectile>().m_damage = 40f;
 		}
+	}
 
+	// An enemy's melee weapon with its hit detector, a player-tagged target and a break barrier.
+	public static void BuildMelee()
+	{
 		// the first attack step strengthened, as a power-up does
 		GameObject meleeObject = Build.Child( null, "MeleeWeapon" );
 		meleeObject.SetActive( false );
