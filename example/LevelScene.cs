@@ -390,7 +390,7 @@ public static class LevelScene
 	// Under "Effects": the effect pools (sparks, and splashes from a 2x2 sprite sheet), a pickup's sprite-sheet
 	// animations, scrolling water, a destructible platform with a character on it casting a blob shadow, an enemy
 	// with a damage glow, and the float-away bubble.
-	static void BuildEffects()
+	public static void BuildEffects()
 	{
 		GameObject effects = Build.Child( null, "Effects" );
 		effects.SetActive( false );
@@ -485,7 +485,7 @@ public static class LevelScene
 
 	// The 4 cells of a 2x2 sheet, 0.25 s each: (0, .5) (.5, .5) (0, 0) (.5, 0) (the inspector's list of
 	// SpritesheetAnimation's private AnimationCell).
-	public static System.Collections.IList SheetCells()
+	static System.Collections.IList SheetCells()
 	{
 		System.Type cellType = typeof( SpritesheetAnimation ).GetNestedType( "AnimationCell", System.Reflection.BindingFlags.NonPublic );
 		System.Collections.IList cells = (System.Collections.IList)System.Activator.CreateInstance( typeof( List<> ).MakeGenericType( cellType ) );
