@@ -21,12 +21,6 @@ namespace UnityEngine
 
 		public GameObject(string name) : this(true, name) { }
 
-		public GameObject(string name, params Type[] components) : this(true, name)
-		{
-			foreach (Type t in components)
-				AddComponent(t);
-		}
-
 		internal GameObject(bool register, string name)
 		{
 			this.name = name;
