@@ -85,22 +85,22 @@ public class UIScreen : MonoBehaviour
 		}
 		m_fadedScreen = screen;
 		m_shownScreens = shown;
-		StartCoroutine( FadeInOut( time ) );
+		StartCoroutine( FadeInOut( screen, shown, time ) );
 	}
 
-	private IEnumerator FadeInOut( float time )
+	private IEnumerator FadeInOut( GameObject screen, List<GameObject> shown, float time )
 	{
 		yield return new WaitForSeconds( time );
-		m_fadedScreen.SetActive( false );
-		foreach( GameObject other in m_shownScreens )
+		screen.SetActive( false );
+		foreach( GameObject other in shown )
 		{
 			other.SetActive( true );
 		}
-		while( m_shownScreens.Exists( delegate( GameObject other ) { return other.activeSelf; } ) )
+		while( shown.Exists( delegate( GameObject other ) { return other.activeSelf; } ) )
 		{
 			yield return null;
 		}
-		m_fadedScreen.SetActive( true );
+		screen.SetActive( true );
 		m_shownScreens = null;
 	}
 
