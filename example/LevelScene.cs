@@ -244,7 +244,8 @@ public static class LevelScene
 
 	// The boss (12 units behind the player, facing it: the player is in its lane and under its stomp) with its
 	// states, shot and summon positions, damage source, two eyes and a spawn team with a defeated member (its nav
-	// agent off); the player's shots ("Shot1".."Shot4": its weapon's Fire is a shell, a contact with an eye is the hit).
+	// agent off); the player's shots ("Shot1".."Shot4", hitting the default layer: its weapon's Fire is a shell, a
+	// contact with an eye is the hit).
 	public static void BuildBoss()
 	{
 		// the same session each time it is run
@@ -308,7 +309,10 @@ public static class LevelScene
 
 		for( int i = 1; i <= 4; i++ )
 		{
-			Build.Child( null, "Shot" + i, typeof( BoxCollider ) ).AddComponent<Projectile>().m_damage = 40f;
+			Projectile shot = Build.Child( null, "Shot" + i, typeof( BoxCollider ) ).AddComponent<Projectile>();
+			shot.m_damage = 40f;
+			shot.m_collisionLayerMask = 1 << 0;
+			shot.m_owner = s_player.gameObject;
 		}
 	}
 

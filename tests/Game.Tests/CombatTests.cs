@@ -66,6 +66,28 @@ public class CombatTests
 	}
 
 	[Fact]
+	public void AShotSparesItsOwnerAndWhatIsOffItsLayersAndEndsOnAHit()
+	{
+		BuildBoss();
+		Player owner = LevelScene.s_player;
+		LevelScene.BuildPlayer();
+		GameObject other = LevelScene.s_player.gameObject;
+		GameObject shot = GameObject.Find( "Shot1" );
+
+		shot.SendMessage( "OnTriggerEnter", owner.GetComponent<Collider>() );
+		other.layer = LayerMask.NameToLayer( "Water" );
+		shot.SendMessage( "OnTriggerEnter", other.GetComponent<Collider>() );
+		Assert.Equal( 100f, Health( owner.gameObject ) );
+		Assert.Equal( 100f, Health( other ) );
+
+		other.layer = 0;
+		shot.SendMessage( "OnTriggerEnter", other.GetComponent<Collider>() );
+		Engine.Step( 0.01f );
+		Assert.Equal( 60f, Health( other ) );
+		Assert.False( shot );
+	}
+
+	[Fact]
 	public void MeleeHitDamagesAPlayerWithTheAttackStepOnceAndSlapsABarrier()
 	{
 		Engine.Reset();
@@ -106,6 +128,14 @@ public class CombatTests
 
 		weapon.OnUnequipped();
 		Assert.False( weapon.CanFire() );
+
+		// unequipped while the equip still waits for the attack to end: it stays unequipped
+		player.m_isAttackingMelee = true;
+		weapon.OnEquipped();
+		weapon.OnUnequipped();
+		player.m_isAttackingMelee = false;
+		Engine.Run( 1f, 0.01f );
+		Assert.False( weapon.CanFire() );
 	}
 
 	[Fact]
@@ -127,6 +157,28 @@ public class CombatTests
 			seen.Add( boss.m_currentState.GetType() );
 		}
 		Assert.Equal( new HashSet<System.Type> { typeof( GPBState_Waiting ), typeof( GPBState_StompLeft ), typeof( GPBState_Spawn ) }, seen );
+	}
+
+	// Waiting picked again and waiting once more picks itself: the pick made then is another state.
+	[Fact]
+	public void WaitingTwiceInARowIsFollowedByAnotherState()
+	{
+		GiantPlanktonBotBehaviour boss = BuildBoss();
+		Engine.Step( 0.01f );
+		GPBState_Waiting waiting = boss.GetComponent<GPBState_Waiting>();
+		int twice = 0;
+		for( int i = 0; i < 200; i++ )
+		{
+			Build.Set( waiting, "NextState", waiting );
+			Build.Set( waiting, "ElapsedTime", 2f );
+			waiting.HandleState();
+			if( (int)Field( waiting, "TimeCount" ) == 1 )
+			{
+				twice++;
+				Assert.False( Field( waiting, "NextState" ) is GPBState_Waiting );
+			}
+		}
+		Assert.True( twice > 0 );
 	}
 
 	// A shot lasts the bullet time (3 s): the first is gone, the second still there when the third is fired; one that
@@ -187,14 +239,58 @@ public class CombatTests
 		outside.transform.position = new Vector3( 0f, 0f, 4f );
 		Engine.Step( 0.01f );
 		boss.ChangeStateTo<GPBState_Spawn>();
+		float start = Time.time;
 
+		// the spawn's animation lasts 5.2 s, summoning or not
 		StepUntil( delegate { return !( boss.m_currentState is GPBState_Spawn ); }, 8f );
+		Assert.InRange( Time.time - start, 5.2f, 5.22f );
 		Assert.True( boss.m_currentState is GPBState_Waiting );
 		Assert.True( Stunned( inside ) );
 		Assert.False( Stunned( outside ) );
 		Assert.True( member.gameObject.activeSelf );
 		Assert.Equal( defeated, member.m_navAgent.enabled );
 		Assert.Equal( defeated ? boss.SummonPositions[0].position : Vector3.zero, member.transform.position );
+	}
+
+	// Each step's detection object is 2, 4, 6 deep and high; the detector is configured for the second step.
+	[Fact]
+	public void TheAttackAreaDetectorKeepsOneHitDetectionAndStandsAtTheStepAskedFor()
+	{
+		Engine.Reset();
+		LevelScene.BuildMelee();
+		WeaponMelee weapon = GameObject.Find( "MeleeWeapon" ).GetComponent<WeaponMelee>();
+		GameObject detector = GameObject.Find( "MeleeWeapon/MeleeHitDetector" );
+		MeleeAttackStep[] steps = (MeleeAttackStep[])Field( weapon, "m_attackStepsList" );
+		for( int i = 0; i < steps.Length; i++ )
+		{
+			steps[i].m_hitDetectionObject = new GameObject( "Step" + i ).transform;
+			steps[i].m_hitDetectionObject.localScale = Vector3.one * ( i + 1 ) * 2f;
+		}
+		Build.Set( weapon, "m_hitDetector", detector );
+		Build.Set( weapon, "m_hitDetectorCollider", detector.GetComponent<SphereCollider>() );
+		Build.Set( weapon, "m_lastAttackIndex", 1 );
+
+		weapon.SendMessage( "ConfigureAttackAreaDetector" );
+		weapon.SendMessage( "ConfigureAttackAreaDetector" );
+		Assert.Single( detector.GetComponents<MeleeHitDetection>() );
+		weapon.gameObject.SendMessage( "RepositionAttackAreaDetector", 0 );
+		Assert.Equal( new Vector3( 0f, 1f, 1f ), detector.transform.position );
+	}
+
+	[Fact]
+	public void ChaseLoopsItsWalkingSound()
+	{
+		GiantPlanktonBotBehaviour boss = BuildBoss();
+		GPBState_Chase chase = boss.gameObject.AddComponent<GPBState_Chase>();
+		boss.ChangeStateTo<GPBState_Chase>();
+		Assert.True( ( (AudioObject)Field( chase, "m_walkingSound" ) ).audio.loop );
+	}
+
+	[Fact]
+	public void ACollectibleWithNoParticlesGetsCloseEnough()
+	{
+		Engine.Reset();
+		new GameObject( "Coin" ).AddComponent<Collectible>().SendMessage( "OnCloseEnough" );
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class GPBState_Chase : GPBBaseState {
         m_walkingSound = AudioController.Play("SFX_5A_Walk");
         if (m_walkingSound != null)
         {
-            m_walkingSound.audio.loop = false;
+            m_walkingSound.audio.loop = true;
         }
     }
 

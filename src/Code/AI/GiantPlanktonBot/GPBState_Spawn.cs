@@ -58,6 +58,7 @@ public class GPBState_Spawn : GPBBaseState {
 	public override void HandleState()
 	{
 		ElapsedTime += Time.deltaTime;
+		ElapsedSummoningTime += Time.deltaTime;
 
 		switch(State)
 		{
@@ -69,9 +70,9 @@ public class GPBState_Spawn : GPBBaseState {
 			break;
 		case SpawnStates.SPAWNING:
 
-			if(ToSpawnCount > 0 && ElapsedTime > IntervalSummonning)
+			if(ToSpawnCount > 0 && ElapsedSummoningTime > IntervalSummonning)
 			{
-				ElapsedTime = 0.0f;
+				ElapsedSummoningTime = 0.0f;
 				AIBehavior NewMember = m_owner.m_activeMembers[m_owner.m_activeMembers.Count - ToSpawnCount];
 				NewMember.transform.position = m_owner.SummonPositions[ToSpawnCount-1].position;
 				NewMember.transform.parent = null;
@@ -86,7 +87,7 @@ public class GPBState_Spawn : GPBBaseState {
 				else
 					IntervalSummonning = TimeLeftToSpawn / ToSpawnCount;
 			}
-			else if(ElapsedTime >= TimeLeftToSpawn)
+			else if(ElapsedSummoningTime >= TimeLeftToSpawn)
 				State = SpawnStates.ANIMATINGOUT;
 
 			break;

@@ -322,13 +322,13 @@ public class GPBState_Waiting : GPBBaseState {
 				case GPBDifficultyState.STATE_DEATH:
 					break;
 				case GPBDifficultyState.STATE_EASY:
-					DecideNextEasyStep(null);
+					DecideNextEasyStep(NextState);
 					break;
 				case GPBDifficultyState.STATE_MED:
-                    DecideNextMediumStep(null);
+                    DecideNextMediumStep(NextState);
 					break;
 				case GPBDifficultyState.STATE_HARD:
-                    DecideNextHardStep(null);
+                    DecideNextHardStep(NextState);
 					break;
 				default:
 					break;

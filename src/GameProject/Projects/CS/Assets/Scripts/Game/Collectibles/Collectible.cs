@@ -171,7 +171,8 @@ public class Collectible : AbstractCollectible, IUpdateable
     /// </summary>
     protected virtual void OnCloseEnough()
     {
-        m_particles.Stop();
+        if (m_particles != null)
+            m_particles.Stop();
     }
 
     /// <summary>

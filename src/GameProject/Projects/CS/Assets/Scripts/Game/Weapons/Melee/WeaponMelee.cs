@@ -65,7 +65,10 @@ public partial class WeaponMelee : Weapon
         m_hitDetector.layer = 0;
         m_hitDetector.layer = LayerMask.NameToLayer(Constants.LayerNames.WEAPON);
 
-        m_hitDetector.AddComponent<MeleeHitDetection>().Owner = this;
+        MeleeHitDetection detection = m_hitDetector.GetComponent<MeleeHitDetection>();
+        if (detection == null)
+            detection = m_hitDetector.AddComponent<MeleeHitDetection>();
+        detection.Owner = this;
     }
 
     /// <summary>
@@ -76,8 +79,8 @@ public partial class WeaponMelee : Weapon
     {
         m_hitDetector.transform.position = transform.position +
                                 transform.TransformDirection(new Vector3(0,
-                                m_attackStepsList[m_lastAttackIndex].m_hitDetectionObject.localScale.y / 2,
-                                m_attackStepsList[m_attackStepsList.Length - 1].m_hitDetectionObject.localScale.z / 2));
+                                m_attackStepsList[attackStep].m_hitDetectionObject.localScale.y / 2,
+                                m_attackStepsList[attackStep].m_hitDetectionObject.localScale.z / 2));
     }
 
     /// <summary>

@@ -154,9 +154,13 @@ public class Projectile : MonoBehaviour
     // ---------------------------------------------------
     private void OnTriggerEnter(Collider other)
     {
+        if (other.gameObject == m_owner || (m_collisionLayerMask & (1 << other.gameObject.layer)) == 0)
+            return;
+
         CharacterStats stats = other.GetComponent<CharacterStats>();
         if (stats != null)
             stats.UpdateAmount(ECharacterStatType.Health, -m_damage, gameObject, DamageSource.Normal);
+        Destroy(gameObject);
     }
 
     // ---------------------------------------------------

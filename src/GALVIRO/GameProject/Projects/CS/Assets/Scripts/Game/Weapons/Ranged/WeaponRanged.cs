@@ -82,7 +82,7 @@ public partial class WeaponRanged : Weapon
     private float m_lastManualInput;
     private ArrayList m_CompatibleAmmoType;
     private RaycastHit m_raycast;
-    private LayerMask floorLayerMask = (1 << LayerMask.NameToLayer(Constants.LayerNames.WORLD_TILE));
+    private LayerMask floorLayerMask;
     private Projectile m_lastBullet;
     private RuePoolTag m_tagFromProjectile;
     private Transform m_transform;
@@ -117,6 +117,7 @@ public partial class WeaponRanged : Weapon
     /// </summary>
     void Start()
     {
+        floorLayerMask = (1 << LayerMask.NameToLayer(Constants.LayerNames.WORLD_TILE));
     }
 
     /// <summary>
@@ -195,6 +196,7 @@ public partial class WeaponRanged : Weapon
     /// </summary>
     public override void OnUnequipped()
     {
+        StopAllCoroutines();
         m_isEquipped = false;
 
         this.enabled = false;
