@@ -124,6 +124,7 @@ public static class FrontEndScene
 
 		ConfigurationGameDataMM confirmation = Screen<ConfigurationGameDataMM>( ui, "ConfirmationMessageGameDataMM" );
 		confirmation.m_messageLabel = Build.Label( confirmation.gameObject, "Message", "" );
+		// its target is the main menu, set by New Game before it shows the question
 		Button( confirmation.gameObject, "btnContinue", null, "OnClickBtnNewGameConfirmation", "Continue" );
 	}
 

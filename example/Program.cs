@@ -176,7 +176,8 @@ public static class Program
 			UISprite sprite = go.GetComponent<UISprite>();
 			if( sprite != null && !string.IsNullOrEmpty( sprite.spriteName ) )
 			{
-				lines.Add( "  sprite " + PathOf( go.transform ) + ": " + sprite.spriteName + ( sprite.fillAmount < 1f ? " fill " + sprite.fillAmount.ToString( "0.##", CultureInfo.InvariantCulture ) : "" ) );
+				lines.Add( "  sprite " + PathOf( go.transform ) + ": " + sprite.spriteName + ( sprite.fillAmount < 1f ? " fill " + sprite.fillAmount.ToString( "0.##", CultureInfo.InvariantCulture ) : "" )
+					+ ( sprite.alpha < 1f ? " alpha " + Mathf.Clamp01( sprite.alpha ).ToString( "0.##", CultureInfo.InvariantCulture ) : "" ) );
 			}
 			UISlider slider = go.GetComponent<UISlider>();
 			if( slider != null )

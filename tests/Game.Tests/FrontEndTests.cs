@@ -114,7 +114,13 @@ public class FrontEndTests : System.IDisposable
 		Assert.Equal( "Loading", Application.loadedLevelName );
 		Assert.Equal( "Chapter1", LoadingLevelManager.GetInstance().m_levelType );
 
-		Press( "Pause" );
+		// Pause held over the saved progress asks first, as New Game does
+		Input.SetButton( "Pause", true );
+		Wait( 0.2f );
+		Input.SetButton( "Pause", false );
+		Assert.Equal( "Loading", Application.loadedLevelName );
+		Assert.True( Shown( "ConfirmationMessageGameDataMM" ) );
+		Click( "btnContinue" );
 		Assert.Equal( "TutorialLevel", Application.loadedLevelName );
 		Assert.Equal( 1, ScoreManager.Instance.CurrentLevel );
 		Assert.Equal( UIButton.State.Disabled, Button( "MainMenu/ContinueBtn" ).animationState );
@@ -129,6 +135,7 @@ public class FrontEndTests : System.IDisposable
 		Press( "Right" );
 		Assert.Equal( "Galatea", Sprite( "CharacterSelection/Player1Character" ).spriteName );
 		Assert.Equal( "Galatea_BG", Sprite( "CharacterSelection/Player1Background" ).spriteName );
+		Assert.InRange( Sprite( "CharacterSelection/SelectFlash" ).alpha, 0.9f, 0.99f );
 		Assert.Equal( PlayerProperties.Instance.Heroes[ 1 ].m_characterColor, Sprite( "CharacterSelection/Player1Background" ).color );
 		Press( "Select" );
 		Assert.Equal( "Galatea_Chosen", Sprite( "CharacterSelection/Player1Status" ).spriteName );
@@ -261,7 +268,14 @@ public class FrontEndTests : System.IDisposable
 		Click( "CreditsBtn" );
 		Wait( 0.2f );
 		string first = Text( "Options/Credits/Panels/Scroll/Line1" );
-		Wait( 2.5f );
+		// every part of the text comes on a line
+		bool quality = false;
+		for( int i = 0; i < 90; i++ )
+		{
+			Wait( Program.FrameTime );
+			quality |= Text( "Options/Credits/Panels/Scroll/Line3" ).Contains( "Quality" );
+		}
+		Assert.True( quality );
 		Assert.NotEqual( first, Text( "Options/Credits/Panels/Scroll/Line1" ) );
 		Wait( 3f );
 		Assert.False( Shown( "Options/Credits" ) );

@@ -41,6 +41,7 @@ public class CharacterSelectionManager : UIScreen
 	{
 		m_selectFlash.spriteName = "Screen_CharacterFlash_0" + (playerSlot + 1);
 		m_selectFlash.alpha = 1.0f;
+		m_characterSelectionConfirmed = true;
 
 		m_charactersSelected[ playerSlot ] += characterChange;
 		if( m_charactersSelected[ playerSlot ] >= PlayerProperties.Instance.Heroes.Length )

@@ -33,9 +33,9 @@ public class MainMenuManager : UIScreen
 			} ) );
 		}
 
-		if( m_inputListener.IsButtonHeld( Galatea.Input.Button.Pause ) )
+		if( m_inputListener.IsButtonHeld( Galatea.Input.Button.Pause, true ) )
 		{
-			StartGame();
+			OnClickBtnNewGame();
 		}
 	}
 

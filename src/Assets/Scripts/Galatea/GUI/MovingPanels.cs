@@ -54,7 +54,7 @@ public partial class MovingPanels : MonoBehaviour {
 			{
 				if( m_txt[ i ] == ' ' )
 				{
-					m_txt = m_txt.Substring( i + 1 );
+					helperString = m_txt.Substring( i + 1 );
 					break;
 				}
 			}
