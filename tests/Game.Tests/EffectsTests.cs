@@ -161,6 +161,15 @@ public class EffectsTests
 		Assert.True( sheet.renderer.enabled );
 		Engine.Run( 0.3f, c_frame );
 		Assert.False( sheet.renderer.enabled );
+
+		// played again for two seconds: shown again, for two runs of its four frames
+		Build.Set( sheet, "m_timerToDisable", 2f );
+		sheet.Play();
+		Assert.True( sheet.renderer.enabled );
+		Engine.Run( 1.9f, c_frame );
+		Assert.True( sheet.renderer.enabled );
+		Engine.Run( 0.4f, c_frame );
+		Assert.False( sheet.renderer.enabled );
 	}
 
 	// The pickup's spin has played since the level started.

@@ -35,6 +35,24 @@ public class HudTests
 	}
 
 	[Fact]
+	public void TheSuperPowerGUIShowsForEachPlayerWhoseEnergyFills()
+	{
+		BuildLevel();
+		WorldEvents.Raise( WorldEvents.OnEnergyChange, new object[] { 1, 100f, 100f } );
+		Engine.Run( 1.1f, 0.1f );
+		Assert.True( Find( "Player2_HUD/Superpower" ).activeSelf );
+		Assert.False( Find( "Player1_HUD/Superpower" ).activeSelf );
+
+		// two within one animation's length
+		Find( "Player2_HUD/Superpower" ).SetActive( false );
+		m_hud.ActivateSuperpowerGUI( 0 );
+		m_hud.ActivateSuperpowerGUI( 1 );
+		Engine.Run( 1.1f, 0.1f );
+		Assert.True( Find( "Player1_HUD/Superpower" ).activeSelf );
+		Assert.True( Find( "Player2_HUD/Superpower" ).activeSelf );
+	}
+
+	[Fact]
 	public void BannerShowsTwoQueuedAchievementsOneAfterTheOther()
 	{
 		BuildLevel();

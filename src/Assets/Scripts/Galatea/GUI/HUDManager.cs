@@ -91,7 +91,7 @@ public partial class HUDManager : MonoSingleton<HUDManager>
 
 		if( newAmount == maxAmount &&	 IsInvoking( "WaitAndActivateSuperpowerGUI" ) == false)
 		{
-			ActivateSuperpowerGUI( 0 );
+			ActivateSuperpowerGUI( playerSlot );
 		}
 	}
 	

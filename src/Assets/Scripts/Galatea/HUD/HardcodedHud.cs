@@ -8,6 +8,8 @@ public class HardcodedHud : MonoBehaviour
 	private bool isDirty;
 	private BurgerWidget burgerWidged;
 	private CharacterWidget charWidget;
+	private Vector3[] verts;
+	private Vector2[] uvs;
 
 	[SerializeField] public bool _specialPower;
 	[SerializeField] public float _burgerScale;
@@ -18,8 +20,8 @@ public class HardcodedHud : MonoBehaviour
 		theMesh = GetComponent<MeshFilter>().mesh;
 		renderer.sharedMaterial = data.mat;
 
-		Vector3[] verts = theMesh.vertices;
-		Vector2[] uvs = theMesh.uv;
+		verts = theMesh.vertices;
+		uvs = theMesh.uv;
 
 		burgerWidged = new BurgerWidget( verts, uvs );
 		charWidget = new CharacterWidget( verts, uvs );
@@ -43,6 +45,9 @@ public class HardcodedHud : MonoBehaviour
 
 		burgerWidged.CurrentBurgerScale = _burgerScale;
 		charWidget.CurrentScale = _heroScale;
+
+		theMesh.vertices = verts;
+		theMesh.uv = uvs;
 	}
 
 	private class BurgerWidget

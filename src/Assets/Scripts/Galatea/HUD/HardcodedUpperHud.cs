@@ -8,6 +8,9 @@ public class HardcodedUpperHud : MonoBehaviour
 	private bool isDirty;
 	private HealthBarWidget healthBarWidget;
 	private EnergyBarWidget energyBarWidget;
+	private Vector3[] verts;
+	private Vector2[] uvs;
+	private Color32[] cols;
 
 	[SerializeField] public float _healthbarvalue;
 	[SerializeField] public float _healthbaralpha;
@@ -18,9 +21,9 @@ public class HardcodedUpperHud : MonoBehaviour
 		theMesh = GetComponent<MeshFilter>().mesh;
 		renderer.sharedMaterial = data.mat;
 
-		Vector3[] verts = theMesh.vertices;
-		Vector2[] uvs = theMesh.uv;
-		Color32[] cols = theMesh.colors32;
+		verts = theMesh.vertices;
+		uvs = theMesh.uv;
+		cols = theMesh.colors32;
 
 		healthBarWidget = new HealthBarWidget( verts, uvs, cols );
 		energyBarWidget = new EnergyBarWidget( verts, uvs, cols );
@@ -31,6 +34,10 @@ public class HardcodedUpperHud : MonoBehaviour
 		healthBarWidget.CurrentHealthBar = _healthbarvalue;
 		healthBarWidget.CurrentHealthBarAlpha = _healthbaralpha;
 		energyBarWidget.CurrentEnergyBar = _energybarvalue;
+
+		theMesh.vertices = verts;
+		theMesh.uv = uvs;
+		theMesh.colors32 = cols;
 	}
 
 	private class HealthBarWidget

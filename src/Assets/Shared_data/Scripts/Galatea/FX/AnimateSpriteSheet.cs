@@ -17,6 +17,8 @@ public class AnimateSpriteSheet : MonoBehaviour {
 	}
 
 	public void Play() {
+		renderer.enabled = true;
+		m_animationTimeLeft = m_timerToDisable;
 		StartCoroutine( PlayUntilOver() );
 	}
 
@@ -30,7 +32,7 @@ public class AnimateSpriteSheet : MonoBehaviour {
 		float frameRateSpeedColumns = 1.0f /  (float)m_columns;
 		float frameRateSpeedRows = 1.0f / (float)m_rows;
 
-		while( m_timerToDisable >= 0 ) {
+		while( m_animationTimeLeft >= 0 ) {
 			for( int x = 0; x < m_rows; ++x ) {
 				for( int y = 0; y < m_columns; ++y ) {
 					Vector2 offset = Vector2.zero;
@@ -40,8 +42,8 @@ public class AnimateSpriteSheet : MonoBehaviour {
 					yield return new WaitForSeconds( frameRateSpeed );
 				}
 			}
-			m_timerToDisable -= Time.deltaTime;
-			if( m_runOnce && m_timerToDisable <= 0 ) {
+			m_animationTimeLeft -= frameRateSpeed * m_rows * m_columns;
+			if( m_runOnce && m_animationTimeLeft <= 0 ) {
 				renderer.enabled = false;
 			}
 		}
